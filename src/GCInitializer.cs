@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GCInitializer : MonoBehaviour {
+
+	void Start () {
+	}
+}

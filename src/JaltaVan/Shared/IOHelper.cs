@@ -1,0 +1,10 @@
+namespace JaltaVan.Shared
+{
+	/// <summary>
+	/// It has no members, so IIOHelper declares nothing to implement.
+	/// </summary>
+	public class IOHelper : IIOHelper
+	{
+	}
+	
+}
