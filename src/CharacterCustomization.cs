@@ -96,8 +96,9 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 
 	public CharacterStatsController characterStats;
 
+	// Mend: getForceingCharacterUpgrade and getForceBuyGoldAdded take an int default (0), and were called here with false.
 	private void Awake() {
-		if(PrefsKeys.getForceingCharacterUpgrade(false) && !GameState.MultiplayerMode) {
+		if(PrefsKeys.getForceingCharacterUpgrade(0) && !GameState.MultiplayerMode) {
 			InHouseAdController.Instance.disableShowingAdsInThisScene();
 		}
 	}
@@ -164,7 +165,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 
     private void showSelectedCharacter()
     {
-		if(PrefsKeys.getForceingCharacterUpgrade(false) && !GameState.MultiplayerMode) {
+		if(PrefsKeys.getForceingCharacterUpgrade(0) && !GameState.MultiplayerMode) {
 			forcedCharacterIndex = PrefsKeys.getCharacterForceToBuyIndex(-1);
 			if(forcedCharacterIndex == -1) {
 				Debug.LogError("CharacterCustomization, showSelectedCharacter(), Character forced but index == -1!");
@@ -176,7 +177,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 				forceBuy = true;
 				customizationGUI.forceBuyhideGUI();
 				customizationGUI.showFakeRadioButtons(true);
-				if(!PrefsKeys.getForceBuyGoldAdded(false)) {
+				if(!PrefsKeys.getForceBuyGoldAdded(0)) {
 					customizationGUI.showForceUpgradeAddMoney(MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].gold);
 				}
 				else {
@@ -216,7 +217,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
     }
 
 	public void addMoneyForFirstForceBuy() {
-		if(forcedCharacterIndex == 1 && !PrefsKeys.getForceBuyGoldAdded(false)) {
+		if(forcedCharacterIndex == 1 && !PrefsKeys.getForceBuyGoldAdded(0)) {
 			currentCharacter = prefsToPosition(forcedCharacterIndex);
 			PrefsKeysMain.addGoldPositive(MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].gold);
 			customizationGUI.refreshForceUpdateResources();
@@ -884,7 +885,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 				PrefsKeysMain.setGems(gemz - price);
 				GeneralStatsCounter.Instance.addTotalGemsSpent(price, PrefsKeysMain.PurchaseCategory.Character);
 
-				if(PrefsKeys.getForceingCharacterUpgrade(false) && !GameState.MultiplayerMode) {
+				if(PrefsKeys.getForceingCharacterUpgrade(0) && !GameState.MultiplayerMode) {
 					customizationGUI.refreshForceUpdateResources();
 					if(forcedCharacterIndex == 1) {
 						AnalyticsTutorials.timeToUpgradeBoughtCharacter(1,  MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].displayName);
@@ -908,7 +909,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 				PrefsKeysMain.setGold(gold - price1);
 				GeneralStatsCounter.Instance.addTotalGoldSpent(price1, PrefsKeysMain.PurchaseCategory.Character);
 
-				if(PrefsKeys.getForceingCharacterUpgrade(false) && !GameState.MultiplayerMode) {
+				if(PrefsKeys.getForceingCharacterUpgrade(0) && !GameState.MultiplayerMode) {
 					customizationGUI.refreshForceUpdateResources();
 					if(forcedCharacterIndex == 1) {
 						AnalyticsTutorials.timeToUpgradeBoughtCharacter(1,  MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].displayName);
@@ -1455,7 +1456,8 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
     IEnumerator showLoading(float time)
     {
         yield return new WaitForSeconds(time);
-        InfoFeedback.Instance.checkInternetConnection();
+        // Mend: was called with none of the receiver and method arguments it takes; on line it shows the in-apps as openShop does.
+        InfoFeedback.Instance.checkInternetConnection(this.gameObject, "showInapps", string.Empty);
     }
 
     public void openShop()

@@ -500,8 +500,8 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		GameState.Instance.pausedGame = false;
 		LevelStatsManager.Instance.startCountingTime();
 		guiController.hideDoorInteractionPopup();
-		if ((doorController.PopupWasDisplayed && doorController.GoToLevelData != null) || 
-		    (doorController.ButtonWasDisplayed && doorController.GoToLevelData != null))
+		if ((doorController.PopupWasDisplayed && doorController.goToLevelData != null) || 
+		    (doorController.ButtonWasDisplayed && doorController.goToLevelData != null))
 		{
 			guiController.showDoorInteractionButton(true);
 		}
@@ -878,7 +878,7 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 
 	public void openDoors()
 	{
-		if (doorController.GoToLevelData.levelPrefs.unlocked)
+		if (doorController.goToLevelData.levelPrefs.unlocked)
 		{
 			if (GameState.Instance.timeChallenge)
 			{

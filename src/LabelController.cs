@@ -252,8 +252,8 @@ public class LabelController : MonoBehaviour
 		elements.bigLabelAlpha.delay = BIG_LABEL_DELAY_DURATION;
 		
 		// Remove callback data.
-		elements.bigLabelAlpha.eventReceiver = null;
-		elements.bigLabelAlpha.callWhenFinished = string.Empty;
+		elements.bigLabelScale.eventReceiver = null;
+		elements.bigLabelScale.callWhenFinished = string.Empty;
 		
 		// Play alpha label.
 		elements.bigLabelAlpha.PlayForward();

@@ -7,6 +7,7 @@ public static class PrefsKeys {
 	public enum StuffType {Cat, Glasses, Shoes, Hat, Collar, Character};
 	public enum LevelKey {Unlocked, Played, LastPlayedTime, Stars, Record, TotalPlayedCnt, TotalTimePlayed, TotalTimeChallengeStarted, TotalTimeChallengeFinished, Initialized, Purchased, LastNewStarsAchieved, MultiGamesStarted, MultiRoundsStarted, MultiRoundsFinished, MultiRoundsWon};
 	public enum StuffKey {Visible, Unlocked, Purchased, Used, Initialized};
+	public enum InteractionType {StartCinematic};
 	
 	public static string totalTimeChallengesStarted = "totalTimeChallengesStarted";
 	public static string totalTimeChallengesFinished = "totalTimeChallengesFinished";
@@ -447,7 +448,7 @@ public static class PrefsKeys {
 		SimpleCrypt.SetInt(totalPointsFreePlay, val);
 	}
 	
-	public static int setTotalPointsFreePlay()
+	public static int getTotalPointsFreePlay()
 	{
 		return SimpleCrypt.GetInt(totalPointsFreePlay);
 	}

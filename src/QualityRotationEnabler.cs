@@ -1,15 +1,15 @@
 using UnityEngine;
 
 public class QualityRotationEnabler : MonoBehaviour {
-    public SimpleRotate rotateToDisable;
+    public RotateBehaviour rotateToDisable;
     public int requiredLevelToRotate;
 
 	// Use this for initialization
 	void Start () {
 	
-        // Falls back to a SimpleRotate on the same object. Without one, nothing is changed.
+        // Falls back to a RotateBehaviour on the same object. Without one, nothing is changed.
         if(rotateToDisable == null) {
-            rotateToDisable = this.gameObject.GetComponent<SimpleRotate>();
+            rotateToDisable = this.gameObject.GetComponent<RotateBehaviour>();
             if(rotateToDisable == null) {
                 return;
             }

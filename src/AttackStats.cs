@@ -1,0 +1,7 @@
+/// <summary>
+/// A character's attack.
+/// </summary>
+public class AttackStats
+{
+	public enum AttackType { Normal };
+}

@@ -1,0 +1,9 @@
+namespace JaltaVan.Shared
+{
+	/// <summary>
+	/// What IOHelper implements; it declares no members.
+	/// </summary>
+	public interface IIOHelper
+	{
+	}
+}

@@ -1,0 +1,14 @@
+// Stands in for NGUI's TweenAlpha: tweens the alpha of the widget on its object.
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+	public float from = 1f;
+	public float to = 1f;
+
+	protected override void Sample(float f)
+	{
+		UIWidget widget = GetComponent<UIWidget>();
+		if (widget != null) widget.alpha = Mathf.Lerp(from, to, f);
+	}
+}
