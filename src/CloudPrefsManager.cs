@@ -5,7 +5,8 @@ using LitJson;
 /// Keeps the cloud copy of the player's statistics and attributes in step with the prefs after
 /// the events that change them (something bought, a time challenge ended), while the player is
 /// signed in: the statistics go up as increments over the cloud's numbers, the attributes as they
-/// are, and the cloud's answers are saved back to the prefs.
+/// are. The answers are not read back: the attributes sent always say isHacker false
+/// (CloudAttributes does not load it), so reading them back would clear a marked player.
 /// </summary>
 public class CloudPrefsManager : MonoBehaviour
 {
@@ -46,24 +47,14 @@ public class CloudPrefsManager : MonoBehaviour
 		}
 		BrainCloudWrapper.GetBC().PlayerStatisticsService.ReadAllPlayerStats(OnSuccess_ReadStats, OnError, null);
 		string attributes = new CloudAttributes().loadFromCurrentPrefs().ToString();
-		BrainCloudWrapper.GetBC().PlayerStateService.UpdateAttributes(attributes, false, OnSuccess_UpdateAttributes, OnError, null);
+		BrainCloudWrapper.GetBC().PlayerStateService.UpdateAttributes(attributes, false, null, OnError, null);
 	}
 
 	public void OnSuccess_ReadStats(string responseData, object cbObject)
 	{
 		JsonData cloudStats = JsonMapper.ToObject(responseData)["data"]["statistics"];
 		string increments = new CloudStatistics().getIncrementValues(cloudStats).ToString();
-		BrainCloudWrapper.GetBC().PlayerStatisticsService.IncrementPlayerStats(increments, OnSuccess_IncrementStats, OnError, null);
-	}
-
-	public void OnSuccess_IncrementStats(string responseData, object cbObject)
-	{
-		CloudStatistics.saveStatsFromCloudToPrefs(JsonMapper.ToObject(responseData)["data"]["statistics"]);
-	}
-
-	public void OnSuccess_UpdateAttributes(string responseData, object cbObject)
-	{
-		CloudAttributes.saveAttributesFromCloudToPrefs(JsonMapper.ToObject(responseData)["data"]["attributes"]);
+		BrainCloudWrapper.GetBC().PlayerStatisticsService.IncrementPlayerStats(increments, null, OnError, null);
 	}
 
 	public void OnError(int statusCode, int reasonCode, string responseData, object cbObject)

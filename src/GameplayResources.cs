@@ -53,13 +53,18 @@ public class GameplayResources : MonoBehaviour {
 		addResources(amount, 0, false, true);
 	}
 
+	public void addGems(int amount, PrefsKeysMain.ResourcesSource source)
+	{
+		addGems(amount, false, source);
+	}
+
 	public void addGems(int amount, bool bought, PrefsKeysMain.ResourcesSource source)
 	{
 		addResources(0, amount, bought, true);
 	}
 
 	/// <summary>
-	/// Adds a reward's gold and gems; they count as bought or collected only when countStats is set.
+	/// Adds a reward's gold and gems; gains count as bought or collected only when countStats is set.
 	/// </summary>
 	public void addReward(RewardData reward, PrefsKeysMain.ResourcesSource source, bool bought, bool countStats)
 	{
@@ -71,6 +76,9 @@ public class GameplayResources : MonoBehaviour {
 		PrefsKeysMain.setGold(PrefsKeysMain.getGold() + addedGold);
 		PrefsKeysMain.setGems(PrefsKeysMain.getGems() + addedGems);
 		LoadFromPrefs();
+		// A spending (negative amount) is counted where it is spent, not here.
+		addedGold = Mathf.Max(0, addedGold);
+		addedGems = Mathf.Max(0, addedGems);
 		if (!countStats)
 		{
 			return;

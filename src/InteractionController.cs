@@ -38,6 +38,24 @@ public class InteractionController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Kept across scene loads: each level starts with no interaction and finds its own gameflow.
+	/// </summary>
+	void OnLevelWasLoaded(int level)
+	{
+		activeInteraction = null;
+		InteractionActive = false;
+	}
+
+	private GameflowController gameflow()
+	{
+		if (gameflowController == null)
+		{
+			gameflowController = FindObjectOfType(typeof(GameflowController)) as GameflowController;
+		}
+		return gameflowController;
+	}
+
 	public void setPlayer(GameObject playerObject)
 	{
 		player = playerObject;
@@ -50,7 +68,7 @@ public class InteractionController : MonoBehaviour
 			return;
 		}
 		activeInteraction = interaction;
-		gameflowController.guiController.elements.InteractionAnimation.Animate(InteractionButtonVisible, false);
+		gameflow().guiController.elements.InteractionAnimation.Animate(InteractionButtonVisible, false);
 	}
 
 	public void startActiveInteraction()
@@ -60,7 +78,7 @@ public class InteractionController : MonoBehaviour
 			return;
 		}
 		InteractionActive = true;
-		gameflowController.guiController.elements.InteractionAnimation.Animate(false, false);
+		gameflow().guiController.elements.InteractionAnimation.Animate(false, false);
 		if (activeInteraction.sequence != null)
 		{
 			activeInteraction.sequence.Play();
@@ -79,7 +97,7 @@ public class InteractionController : MonoBehaviour
 		if (startCinematic)
 		{
 			GameState.Instance.cinematicAcive = false;
-			gameflowController.invokeGameStart(0f);
+			gameflow().invokeGameStart(0f);
 		}
 	}
 

@@ -6,13 +6,10 @@ public static class MultiplayerPrefsAndReporting
 {
 	private static void send(string eventName, bool connected, string region, int ping, string nickname, float time, params object[] more)
 	{
-		object[] values = new object[10 + more.Length];
-		values[0] = "connected"; values[1] = connected;
-		values[2] = "region"; values[3] = region;
-		values[4] = "ping"; values[5] = ping;
-		values[6] = "nickname"; values[7] = nickname;
-		values[8] = "time"; values[9] = time;
-		more.CopyTo(values, 10);
+		object[] common = new object[] { "connected", connected, "region", region, "ping", ping, "nickname", nickname, "time", time };
+		object[] values = new object[common.Length + more.Length];
+		common.CopyTo(values, 0);
+		more.CopyTo(values, common.Length);
 		AnalyticsController.sendEvent(eventName, values);
 	}
 

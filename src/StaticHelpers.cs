@@ -15,6 +15,6 @@ public static class StaticHelpers {
 	/// </summary>
 	public static void SendCustomMessage(GameObject receiver, string method, GameObject sender)
 	{
-		receiver.SendMessage(method, sender, SendMessageOptions.DontRequireReceiver);
+		receiver.SendMessage(method, sender);
 	}
 }

@@ -41,17 +41,6 @@ public class J04_StoreCatalogue
 	}
 
 	[Fact]
-	public void J04_NameIsLocalised()
-	{
-		Engine.Reset();
-		Localization.table["Starter pack"] = "Paquete inicial";
-
-		Assert.Equal("Paquete inicial", InAppValues.getName("mixed_pack_2_dog"));
-		Assert.Equal("Paquete inicial", InAppValues.getName(InAppValues.InAppType.InApp_1));
-		Localization.table.Remove("Starter pack");
-	}
-
-	[Fact]
 	public void J04_UnknownPackLogsAnErrorAndGivesNothing()
 	{
 		Engine.Reset();

@@ -30,7 +30,7 @@ public class J06_PurchaseVerification
 		Assert.Equal(1.99f, PrefsKeysMain.getinapsVerifiedValue(), 3);
 		Assert.False(PrefsKeysMain.getAdsEnabled());
 		Assert.Single(Reports.Of("reportPurchaseSuccessful"));
-		Assert.Equal("starter pack", Assert.Single(Reports.Of("reportFirstInapp"))["name"]);
+		Assert.Equal(InAppValues.getName(StarterPack), Assert.Single(Reports.Of("reportFirstInapp"))["name"]);
 		Assert.Equal(2, Assert.Single(Reports.Of("reportVerifiedInapp"))["cost"]);
 		Assert.False(PrefsKeysMultiplayer.getIsHacker());
 	}

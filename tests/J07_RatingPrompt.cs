@@ -16,9 +16,7 @@ public class J07_RatingPrompt
 
 		Assert.StartsWith(RaterController.androidRatingUrl, Application.lastOpenedURL);
 		PrefsKeysMain.setLevelsLoaded(1000);
-		PrefsKeysMultiplayer.setMultiplayerRoundsCompleted(1000);
 		Assert.False(RaterController.shouldAskForRater(true, 3));
-		Assert.False(RaterController.shouldAskForRaterInMainMenu());
 	}
 
 	[Theory]

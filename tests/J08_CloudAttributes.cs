@@ -1,5 +1,6 @@
 using LitJson;
 using UnityEngine;
+using UnityEngine.Cloud.Analytics;
 using Xunit;
 
 public class J08_CloudAttributes
@@ -10,6 +11,7 @@ public class J08_CloudAttributes
 	public void J08_PrefsGoToJsonAndCloudJsonComesBackToPrefs()
 	{
 		Engine.Reset();
+		PhotonNetwork.Disconnect();
 		PrefsKeysMain.setFirstLaunch(false);
 		PrefsKeysMain.setLastVersion(4);
 		ABTestSettings.parseABTestAfterLogin(true, "t0", "A", 1);
@@ -33,6 +35,7 @@ public class J08_CloudAttributes
 		Assert.Equal("t1", PrefsKeysBackend.getAbtestID());
 		Assert.Equal("B", PrefsKeysBackend.getAbtestVariantName());
 		Assert.Equal(2, PrefsKeysBackend.getAbtestDimension());
+		Assert.Equal("B", UnityAnalytics.events[UnityAnalytics.events.Count - 1].Value["variant"]);
 	}
 
 	[Theory]
@@ -51,6 +54,7 @@ public class J08_CloudAttributes
 		Assert.False(PrefsKeysBackend.getAbtestEnabled());
 		Assert.Equal(string.Empty, PrefsKeysBackend.getAbtestID());
 		Assert.Equal(0, PrefsKeysBackend.getAbtestDimension());
+		Assert.Empty(UnityAnalytics.events);
 	}
 
 	[Fact]

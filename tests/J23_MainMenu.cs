@@ -44,7 +44,7 @@ public class J23_MainMenu
 	public void J23_SinglePlayerGoesToCustomisationOrFirstLevel(bool skipConfigured, bool house0Played, string scene)
 	{
 		Engine.Reset();
-		PrefsKeys.setLevelKeyBool(new LevelParams(PrefsKeys.LevelType.House, 0), PrefsKeys.LevelKey.Played, house0Played);
+		J24_CharacterCustomisation.house0Played(house0Played);
 		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Hat, 3);
 		AuthenticatationPopupController auth = MenusScene.Add<AuthenticatationPopupController>("AuthPopup");
 		MainMenuController menu = Menu(true, skipConfigured);
@@ -72,7 +72,7 @@ public class J23_MainMenu
 		MainMenuController menu = Menu(optional, true);
 
 		Assert.Equal(optional ? 6 : 2, menu.mainButtons.Count);
-		Assert.Equal(optional ? -198f : -110f, menu.mainButtons[1].transform.localPosition.x, 3);
+		Assert.Equal(optional ? -198f : -110f, menu.mainButtons[optional ? 1 : 0].transform.localPosition.x, 3);
 		Assert.Equal(optional ? 330f : 110f, menu.mainButtons[menu.mainButtons.Count - 1].transform.localPosition.x, 3);
 		Assert.Equal(optional ? -330f : 1000f, optional ? menu.signInButton.transform.localPosition.x : menu.signInButton.transform.position.x, 3);
 		defaults();

@@ -40,6 +40,13 @@ public class J24_CharacterCustomisation
 			CharacterCustomizationInitializer cat = MenusScene.Child<CharacterCustomizationInitializer>(cc.CharacterList, "Cat" + i);
 			cat.characterNumber = i;
 			MenusScene.Fill(cat.gameObject.AddComponent<CharacterStats>());
+			Animation clips = cat.gameObject.AddComponent<Animation>();
+			foreach (string clip in new string[] { "idle", "sit", "roar" })
+			{
+				AnimationClip c = new AnimationClip();
+				c.length = 10;
+				clips.AddClip(c, clip);
+			}
 			InteractionAnimationManager anim = cat.gameObject.AddComponent<InteractionAnimationManager>();
 			anim.idleAnimation = "idle";
 			anim.focusAnimations = new string[] { "sit", "roar" };
@@ -52,6 +59,14 @@ public class J24_CharacterCustomisation
 		StuffSingleton.Instance.hats.Add(hat);
 		MenusScene.Child<Transform>(cc.HatList, "Hat0");
 		return cc;
+	}
+
+	// The first house, opened as the game opens it, and played or not.
+	internal static void house0Played(bool played)
+	{
+		LevelParams house0 = new LevelParams(PrefsKeys.LevelType.House, 0);
+		PrefsKeys.initializeLevel(house0, true);
+		PrefsKeys.setLevelKeyBool(house0, PrefsKeys.LevelKey.Played, played);
 	}
 
 	[Fact]
@@ -76,6 +91,12 @@ public class J24_CharacterCustomisation
 		Assert.True(PrefsKeys.getStuffParams(PrefsKeys.StuffType.Character, 1).unlocked);
 		Assert.True(gui.playButton.activeSelf);
 		Assert.False(gui.price.activeSelf);
+
+		Assert.Equal((10f - 1.5f) / 18.5f, cc.characterStats.speedBar.localScale.x, 3);
+		Engine.Run(3.8f, 0.1f);
+		Assert.True(cc.CharacterList.GetChild(1).animation.IsPlaying("roar"));
+		Engine.Run(3.6f, 0.1f);
+		Assert.True(cc.CharacterList.GetChild(1).animation.IsPlaying("idle"));
 
 		cc.play();
 		Engine.Step(0.02f);
@@ -111,7 +132,7 @@ public class J24_CharacterCustomisation
 		Assert.Equal(!bought, cc.customizationGUI.inAppsPanel.activeSelf);
 		if (hat && bought)
 		{
-			Assert.Same(cc.CharacterList.GetChild(0).GetComponent<CharacterStats>().hatGrip, cc.HatList.GetChild(0).parent);
+			Assert.Same(cc.CharacterList.GetChild(0).GetComponent<CharacterStats>().hatGrip, GameObject.Find("Hat0").transform.parent);
 		}
 	}
 
@@ -134,13 +155,13 @@ public class J24_CharacterCustomisation
 	[Theory]
 	[InlineData(false, "House0")]
 	[InlineData(true, "House3")]
-	public void J24_ForcedUpgradeGivesGoldBuysAndPlays(bool house0Played, string scene)
+	public void J24_ForcedUpgradeGivesGoldBuysAndPlays(bool played, string scene)
 	{
 		Engine.Reset();
 		PrefsKeys.setForceingCharacterUpgrade(true);
 		PrefsKeys.setCharacterForceToBuyIndex(1);
 		PrefsKeys.setLevelSelected(new LevelParams(PrefsKeys.LevelType.House, 3));
-		PrefsKeys.setLevelKeyBool(new LevelParams(PrefsKeys.LevelType.House, 0), PrefsKeys.LevelKey.Played, house0Played);
+		house0Played(played);
 		CharacterCustomization cc = Scene(100, false);
 		CharacterCustomizationGUI gui = cc.customizationGUI;
 		Engine.Step(0.2f);
@@ -160,16 +181,16 @@ public class J24_CharacterCustomisation
 		Engine.Step(0.02f);
 		Assert.Equal(0, PrefsKeysMain.getGold());
 		Assert.Equal(scene, Application.loadedLevelName);
-		Assert.Equal(house0Played, !PrefsKeys.getForceingCharacterUpgrade(0));
+		Assert.Equal(played, !PrefsKeys.getForceingCharacterUpgrade(0));
 	}
 
 	[Theory]
 	[InlineData(true, false, "ChooseLevel")]
 	[InlineData(true, true, "MultiplayerSelection")]
-	public void J24_PlayGoesToTheModesScene(bool house0Played, bool multiplayer, string scene)
+	public void J24_PlayGoesToTheModesScene(bool played, bool multiplayer, string scene)
 	{
 		Engine.Reset();
-		PrefsKeys.setLevelKeyBool(new LevelParams(PrefsKeys.LevelType.House, 0), PrefsKeys.LevelKey.Played, house0Played);
+		house0Played(played);
 		CharacterCustomization cc = Scene(100, false);
 		Engine.Step(0.2f);
 		GameState.MultiplayerMode = multiplayer;
@@ -178,6 +199,7 @@ public class J24_CharacterCustomisation
 		Engine.Step(0.02f);
 
 		Assert.Equal(scene, Application.loadedLevelName);
+		GameState.MultiplayerMode = false;
 	}
 
 	[Fact]

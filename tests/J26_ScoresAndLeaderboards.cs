@@ -49,6 +49,7 @@ public class J26_ScoresAndLeaderboards
 	[InlineData(PrefsKeys.LevelType.Garden, 1, 0, "")]
 	public void J26_LeaderboardIdOfALevel(PrefsKeys.LevelType type, int number, int part, string id)
 	{
+		Engine.Reset();
 		Assert.Equal(id, LeaderboardIDMaker.getLeaderboardIdForLevel(new LevelParams(type, number, part)));
 	}
 

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -61,7 +60,6 @@ public class J27_ForceUpdateFacebookScreenshot
 		Engine.Reset();
 		MenusScene.Feedback();
 		MenusScene.Add<ScreenShotController>("ScreenShot");
-		File.Delete(Application.persistentDataPath + "/" + ScreenShotController.screenshot_name);
 		Assert.Null(ScreenShotController.Instance.getRecentScreenShot());
 
 		ScreenShotController.Instance.captureScreenShot();

@@ -16,6 +16,10 @@ public class J29_GameControllerInput
 		move.jumpForce = 10;
 		GameObject player = new GameObject("Player");
 		player.AddComponent<Rigidbody>();
+		AnimationClip attack = new AnimationClip();
+		attack.length = 1;
+		player.AddComponent<Animation>().AddClip(attack, "attack");
+		player.AddComponent<AnimationManager>().attackAnimations = new string[] { "attack" };
 		move.setPlayerObject(player);
 		gameflow.moveController = move;
 		InputController input = new GameObject("Input").AddComponent<InputController>();
@@ -143,6 +147,8 @@ public class J29_GameControllerInput
 
 		press(KeyCode.Joystick1Button0);
 		Assert.True(player.rigidbody.velocity.y > 0f);
+		press(KeyCode.Joystick1Button1);
+		Assert.True(player.animation.IsPlaying("attack"));
 		press(KeyCode.Joystick1Button3);
 		Assert.Equal(1, clicks(pause));
 	}

@@ -45,6 +45,7 @@ public class J30_TouchInput
 		touch("Touch", 1000, 500, 0);
 		Assert.Equal(20f, player.transform.eulerAngles.y, 2);
 		Assert.True(player.rigidbody.velocity.y > 0f);
+		Assert.True(player.animation.IsPlaying("attack"));
 
 		MovingJoystick stick = new MovingJoystick();
 		stick.joystickAxis = new Vector2(0, 1);
@@ -85,6 +86,7 @@ public class J30_TouchInput
 
 		Assert.Equal(0f, player.transform.eulerAngles.y, 2);
 		Assert.Equal(0f, player.rigidbody.velocity.y, 2);
+		Assert.False(player.animation.IsPlaying("attack"));
 	}
 
 	[Theory]

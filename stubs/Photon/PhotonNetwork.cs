@@ -1,4 +1,5 @@
 // Stands in for Photon PUN's PhotonNetwork: the connection, region, ping, players and room, which the host sets.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class PhotonNetwork
@@ -40,11 +41,23 @@ public static class PhotonNetwork
 		return true;
 	}
 
+	// Leaves the server; where it was connected, every object hears OnDisconnectedFromPhoton.
 	public static void Disconnect()
 	{
+		bool wasConnected = connected;
 		connected = false;
 		room = null;
 		playerList = new PhotonPlayer[] { player };
+		if (!wasConnected) return;
+		HashSet<GameObject> objects = new HashSet<GameObject>();
+		foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+		{
+			objects.Add(behaviour.gameObject);
+		}
+		foreach (GameObject go in objects)
+		{
+			if (go) go.SendMessage("OnDisconnectedFromPhoton", SendMessageOptions.DontRequireReceiver);
+		}
 	}
 
 	public static bool LeaveRoom()

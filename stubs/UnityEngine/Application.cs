@@ -64,7 +64,6 @@ namespace UnityEngine
 			}
 			loadedLevelName = name;
 			loadedLevel = levels.IndexOf(name);
-			Time.timeSinceLevelLoad = 0;
 			Console.WriteLine("Scene loaded: " + name);
 			Engine.SendToAll("OnLevelWasLoaded", loadedLevel);
 		}
@@ -170,10 +169,6 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			prefs.Clear();
-		}
-
-		public static void Save()
-		{
 		}
 	}
 

@@ -55,21 +55,15 @@ namespace UnityEngine
 			Object asset;
 			return contents.TryGetValue(name, out asset) ? asset : null;
 		}
-
-		public void Unload(bool unloadAllLoadedObjects)
-		{
-		}
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		internal static Dictionary<string, AssetBundle> served = new Dictionary<string, AssetBundle>();
 		public string url;
 		public string error;
 		public AssetBundle assetBundle;
 		public bool isDone = true;
-		public float progress = 1;
-
 		// Host: serves a bundle at an address.
 		public static void Serve(string url, AssetBundle bundle)
 		{
@@ -85,10 +79,6 @@ namespace UnityEngine
 				www.error = "404 Not Found: " + url;
 			}
 			return www;
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 

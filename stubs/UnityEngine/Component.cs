@@ -148,11 +148,6 @@ namespace UnityEngine
 			get { return go.camera; }
 		}
 
-		public Light light
-		{
-			get { return go.light; }
-		}
-
 		public Animation animation
 		{
 			get { return go.animation; }
@@ -178,11 +173,6 @@ namespace UnityEngine
 					Messages.Call(this, value ? "OnEnable" : "OnDisable");
 				}
 			}
-		}
-
-		public bool isActiveAndEnabled
-		{
-			get { return isEnabled && go.activeInHierarchy; }
 		}
 	}
 
@@ -216,12 +206,6 @@ namespace UnityEngine
 		{
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 forward
@@ -313,11 +297,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild(string path)
-		{
-			return Find(path);
-		}
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 q = localPosition + localRotation * Vector3.Scale(localScale, p);
@@ -333,11 +312,6 @@ namespace UnityEngine
 		static float Div(float a, float b)
 		{
 			return b == 0 ? 0 : a / b;
-		}
-
-		public Vector3 TransformDirection(Vector3 d)
-		{
-			return rotation * d;
 		}
 
 		public void LookAt(Transform target)
@@ -380,11 +354,6 @@ namespace UnityEngine
 		public void Rotate(float x, float y, float z)
 		{
 			Rotate(new Vector3(x, y, z), Space.Self);
-		}
-
-		public void Translate(Vector3 v)
-		{
-			position = position + rotation * v;
 		}
 	}
 }

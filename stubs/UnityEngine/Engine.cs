@@ -8,13 +8,10 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
-		public static float fixedDeltaTime = 0.02f;
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get; internal set; }
 		public static int frameCount { get; internal set; }
 	}
 
@@ -37,11 +34,9 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = seconds;
-			Time.unscaledTime += seconds;
 			Time.realtimeSinceStartup += seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.timeSinceLevelLoad += Time.deltaTime;
 			foreach (MonoBehaviour b in Live())
 			{
 				if (!b.started && IsLive(b))
@@ -57,7 +52,7 @@ namespace UnityEngine
 				{
 					invokes.Remove(i);
 				}
-				else if (Time.time >= i.due && invokes.Contains(i))
+				else if (Time.time + 0.0001f >= i.due && invokes.Contains(i))
 				{
 					if (i.rate < 0)
 					{
@@ -121,11 +116,14 @@ namespace UnityEngine
 			invokes.Clear();
 			coroutines.Clear();
 			Time.timeScale = 1;
-			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
 			Time.frameCount = 0;
 			Camera.current = null;
 			GUI.text.Clear();
 			Application.Reset();
+			RenderSettings.Reset();
+			AudioListener.pause = false;
+			AudioListener.volume = 1;
 			PlayerPrefs.DeleteAll();
 			Resources.assets.Clear();
 			WWW.served.Clear();
@@ -174,7 +172,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Sends a message to every live behaviour, for the engine's events (level loaded, pause, quit).
+		// Sends a message to every live behaviour, for the engine's events (a level loaded).
 		internal static void SendToAll(string message, object arg)
 		{
 			foreach (MonoBehaviour b in Live())
@@ -201,7 +199,7 @@ namespace UnityEngine
 		{
 			if (c.wait is WaitForSeconds)
 			{
-				return Time.time >= c.until;
+				return Time.time + 0.0001f >= c.until;
 			}
 			if (c.wait is WWW)
 			{

@@ -32,14 +32,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject(string name, params Type[] types) : this(name)
-		{
-			foreach (Type t in types)
-			{
-				AddComponent(t);
-			}
-		}
-
 		public GameObject gameObject
 		{
 			get { return this; }
@@ -173,11 +165,6 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> found = new List<GameObject>();
@@ -279,11 +266,6 @@ namespace UnityEngine
 		public Camera camera
 		{
 			get { return GetComponent<Camera>(); }
-		}
-
-		public Light light
-		{
-			get { return GetComponent<Light>(); }
 		}
 
 		public Animation animation

@@ -85,13 +85,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUILayoutOption
-	{
-	}
-
 	public static class GUILayout
 	{
-		public static string TextArea(string value, params GUILayoutOption[] options)
+		public static string TextArea(string value)
 		{
 			GUI.text.Add(value);
 			return value;

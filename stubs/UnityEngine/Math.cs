@@ -19,11 +19,6 @@ namespace UnityEngine
 			get { return new Vector2(0, 0); }
 		}
 
-		public static Vector2 one
-		{
-			get { return new Vector2(1, 1); }
-		}
-
 		public void Set(float newX, float newY)
 		{
 			x = newX;
@@ -158,16 +153,6 @@ namespace UnityEngine
 		public static Vector3 Cross(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		}
-
-		public static float Dot(Vector3 a, Vector3 b)
-		{
-			return a.x * b.x + a.y * b.y + a.z * b.z;
-		}
-
-		public static float Distance(Vector3 a, Vector3 b)
-		{
-			return (a - b).magnitude;
 		}
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -322,11 +307,6 @@ namespace UnityEngine
 			return new Quaternion((f.x + r.z) / t, (f.y + u.z) / t, t / 4, (r.y - u.x) / t);
 		}
 
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
-		}
-
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -403,12 +383,6 @@ namespace UnityEngine
 			get { return new Color(0, 0, 0, 0); }
 		}
 
-		public static Color Lerp(Color a, Color b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-
 		public static bool operator ==(Color a, Color b)
 		{
 			return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
@@ -450,29 +424,9 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public float xMin
-		{
-			get { return x; }
-		}
-
-		public float yMin
-		{
-			get { return y; }
-		}
-
-		public float xMax
-		{
-			get { return x + width; }
-		}
-
-		public float yMax
-		{
-			get { return y + height; }
-		}
-
 		public bool Contains(Vector2 p)
 		{
-			return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
+			return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 		}
 
 		public bool Contains(Vector3 p)
@@ -511,8 +465,6 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180;
 		public const float Rad2Deg = 180 / PI;
-		public const float Infinity = float.PositiveInfinity;
-
 		public static float Clamp(float v, float min, float max)
 		{
 			return v < min ? min : v > max ? max : v;
@@ -543,21 +495,6 @@ namespace UnityEngine
 			return a > b ? a : b;
 		}
 
-		public static float Min(float a, float b)
-		{
-			return a < b ? a : b;
-		}
-
-		public static int Min(int a, int b)
-		{
-			return a < b ? a : b;
-		}
-
-		public static float Abs(float v)
-		{
-			return Math.Abs(v);
-		}
-
 		public static int RoundToInt(float v)
 		{
 			return (int)Math.Round(v, MidpointRounding.ToEven);
@@ -566,11 +503,6 @@ namespace UnityEngine
 		public static int FloorToInt(float v)
 		{
 			return (int)Math.Floor(v);
-		}
-
-		public static int CeilToInt(float v)
-		{
-			return (int)Math.Ceiling(v);
 		}
 	}
 

@@ -58,11 +58,6 @@ namespace UnityEngine
 			Engine.invokes.RemoveAll(delegate(Engine.Invocation i) { return i.owner == this && i.method == method; });
 		}
 
-		public bool IsInvoking(string method)
-		{
-			return Engine.invokes.Exists(delegate(Engine.Invocation i) { return i.owner == this && i.method == method; });
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine, null);
@@ -70,12 +65,17 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string method)
 		{
-			return Engine.StartCoroutine(this, (IEnumerator)Messages.Invoke(this, method, null, false), method);
+			return StartCoroutine(method, null);
 		}
 
 		public Coroutine StartCoroutine(string method, object value)
 		{
-			return Engine.StartCoroutine(this, (IEnumerator)Messages.Invoke(this, method, value, true), method);
+			if (!Messages.Has(this, method))
+			{
+				Debug.LogError("Coroutine '" + method + "' couldn't be started!");
+				return null;
+			}
+			return Engine.StartCoroutine(this, (IEnumerator)Messages.Invoke(this, method, value, value != null), method);
 		}
 
 		public void StopCoroutine(string method)
@@ -98,22 +98,6 @@ namespace UnityEngine
 					c.done = true;
 				}
 			}
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Engine.coroutines)
-			{
-				if (c.owner == this)
-				{
-					c.done = true;
-				}
-			}
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 
@@ -143,6 +127,11 @@ namespace UnityEngine
 			}
 			cache[key] = found;
 			return found;
+		}
+
+		internal static bool Has(Component c, string name)
+		{
+			return Find(c.GetType(), name, false) != null;
 		}
 
 		// Calls the method and answers what it returns; throws what it throws.

@@ -57,11 +57,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public int GetInstanceID()
-		{
-			return base.GetHashCode();
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().Name + ")";
@@ -90,11 +85,6 @@ namespace UnityEngine
 		}
 
 		public static void Destroy(Object o, float t)
-		{
-			Destroy(o);
-		}
-
-		public static void DestroyImmediate(Object o)
 		{
 			Destroy(o);
 		}

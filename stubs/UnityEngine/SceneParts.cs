@@ -9,8 +9,6 @@ namespace UnityEngine
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float orthographicSize = 5;
-		public bool orthographic = true;
-
 		// The camera that last rendered a frame.
 		public static Camera current { get; internal set; }
 
@@ -43,7 +41,6 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
-		public float intensity = 1;
 		public Color color = Color.white;
 	}
 
@@ -103,14 +100,6 @@ namespace UnityEngine
 		FreezeAll = 126
 	}
 
-	public enum ForceMode
-	{
-		Force,
-		Acceleration,
-		Impulse,
-		VelocityChange
-	}
-
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
@@ -123,11 +112,6 @@ namespace UnityEngine
 		public void AddForce(Vector3 force)
 		{
 			velocity = velocity + force / mass;
-		}
-
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			AddForce(force);
 		}
 
 		public void AddRelativeForce(Vector3 force)
@@ -144,7 +128,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class Collision
@@ -183,14 +166,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length;
-		public WrapMode wrapMode;
-	}
-
-	public enum WrapMode
-	{
-		Default = 0,
-		Once = 1,
-		Loop = 2
 	}
 
 	public class AnimationState
@@ -305,7 +280,7 @@ namespace UnityEngine
 				if (s.enabled)
 				{
 					s.time += Time.deltaTime * s.speed;
-					if (s.time >= s.length && s.clip.wrapMode != WrapMode.Loop)
+					if (s.time >= s.length)
 					{
 						s.enabled = false;
 					}
@@ -354,13 +329,29 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f);
+		public static Color ambientLight;
 		public static bool fog;
-		public static Color fogColor = new Color(0.5f, 0.5f, 0.5f);
-		public static float fogDensity = 0.01f;
+		public static Color fogColor;
+		public static float fogDensity;
 		public static float fogStartDistance;
-		public static float fogEndDistance = 300;
-		public static FogMode fogMode = FogMode.ExponentialSquared;
+		public static float fogEndDistance;
+		public static FogMode fogMode;
+
+		static RenderSettings()
+		{
+			Reset();
+		}
+
+		internal static void Reset()
+		{
+			ambientLight = new Color(0.2f, 0.2f, 0.2f);
+			fog = false;
+			fogColor = new Color(0.5f, 0.5f, 0.5f);
+			fogDensity = 0.01f;
+			fogStartDistance = 0;
+			fogEndDistance = 300;
+			fogMode = FogMode.ExponentialSquared;
+		}
 	}
 
 	public static class QualitySettings
