@@ -62,7 +62,7 @@ public class AchievementsController : MonoBehaviour
 	public void CheckCharacterAchievements()
 	{
 		int bought = 0;
-		foreach (var character in MainCharacters.Instance.characters)
+		foreach (CharacterData character in MainCharacters.Instance.characters)
 		{
 			if (character.prefsParams.purchased) bought++;
 		}
@@ -71,32 +71,27 @@ public class AchievementsController : MonoBehaviour
 
 	public void CheckHatAchievements()
 	{
-		int bought = 0;
-		foreach (var item in StuffSingleton.Instance.hats)
-		{
-			if (item.prefsParams.purchased) bought++;
-		}
-		unlockReached(hatAchievements, bought);
+		unlockReached(hatAchievements, countPurchased(StuffSingleton.Instance.hats));
 	}
 
 	public void CheckCollarAchievements()
 	{
-		int bought = 0;
-		foreach (var item in StuffSingleton.Instance.collars)
-		{
-			if (item.prefsParams.purchased) bought++;
-		}
-		unlockReached(collarAchievements, bought);
+		unlockReached(collarAchievements, countPurchased(StuffSingleton.Instance.collars));
 	}
 
 	public void CheckGlassesAchievements()
 	{
+		unlockReached(glassesAchievements, countPurchased(StuffSingleton.Instance.glasses));
+	}
+
+	private int countPurchased(List<StuffData> items)
+	{
 		int bought = 0;
-		foreach (var item in StuffSingleton.Instance.glasses)
+		foreach (StuffData item in items)
 		{
 			if (item.prefsParams.purchased) bought++;
 		}
-		unlockReached(glassesAchievements, bought);
+		return bought;
 	}
 
 	public void CheckGeneralLevelAchievements()

@@ -88,7 +88,7 @@ public class RaterController : MonoBehaviour {
 	
 	public static void raterYesClicked()
 	{
-		// Once set, shouldAskForRater always returns false.
+		// Once set, neither prompt asks again.
 		PrefsKeysMain.setRaterYesWasClicked(true);
         AnalyticsController.reportRater(true, PrefsKeysMain.getRaterAskedCount(), isFromMulti);
 		string url = string.Empty;
@@ -103,7 +103,7 @@ public class RaterController : MonoBehaviour {
 			return false;
 		}
 		
-		if (!ConfigData.MULTIPLAYER_ENABLED)
+		if (!ConfigData.MULTIPLAYER_ENABLED || PrefsKeysMain.getRaterYesWasClicked())
 		{
 			return false;
 		}

@@ -17,6 +17,8 @@ public class J07_RatingPrompt
 		Assert.StartsWith(RaterController.androidRatingUrl, Application.lastOpenedURL);
 		PrefsKeysMain.setLevelsLoaded(1000);
 		Assert.False(RaterController.shouldAskForRater(true, 3));
+		PrefsKeysMultiplayer.setMultiplayerRoundsCompleted(1000);
+		Assert.False(RaterController.shouldAskForRaterInMainMenu());
 	}
 
 	[Theory]
