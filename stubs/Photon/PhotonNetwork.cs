@@ -60,6 +60,17 @@ public static class PhotonNetwork
 		}
 	}
 
+	// For Engine.Reset: back to a fresh, unconnected client.
+	internal static void Reset()
+	{
+		connected = false;
+		networkingPeer = new NetworkingPeer();
+		PhotonServerSettings = new ServerSettings();
+		player = new PhotonPlayer(1, "");
+		playerList = new PhotonPlayer[] { player };
+		room = null;
+	}
+
 	public static bool LeaveRoom()
 	{
 		room = null;

@@ -137,6 +137,8 @@ namespace UnityEngine
 			BrainCloud.BrainCloudClient.Get().current = null;
 			Everyplay.recording = Everyplay.paused = Everyplay.hasRecording = false;
 			Everyplay.playCount = Everyplay.thumbnailsTaken = 0;
+			PhotonNetwork.Reset();
+			Localization.table.Clear();
 		}
 
 		static List<MonoBehaviour> Live()
