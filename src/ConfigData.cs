@@ -2,8 +2,8 @@
 /// <summary>
 /// Build switches of this Android build; public so the host can change them.
 /// </summary>
-public static class ConfigData {
-
+public static class ConfigData
+{
 	public static bool ACHIEVEMENTS_ENABLED = true;
 	public static bool EVERYPLAY_VISIBLE = true;
 	public static bool LEADERBOARDS_ENABLED = true;

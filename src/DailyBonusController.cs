@@ -3,8 +3,8 @@ using System;
 /// <summary>
 /// Counts the days in a row on which the game was played, in prefs.
 /// </summary>
-public static class DailyBonusController {
-
+public static class DailyBonusController
+{
 	private static string lastDayKey = "dailyBonusLastDay";
 	private static string daysInRowKey = "dailyBonusDaysInRow";
 

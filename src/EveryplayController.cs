@@ -125,13 +125,10 @@ public class EveryplayController : MonoBehaviour
 	/// </summary>
 	public void stopRecording()
 	{
-		if (!recording)
+		if (!endRecording())
 		{
 			return;
 		}
-		CancelInvoke();
-		Everyplay.StopRecording();
-		recording = false;
 		recordingFinished = true;
 		if (replayer != null && replayer.isWillingToShowFrame)
 		{
@@ -149,14 +146,22 @@ public class EveryplayController : MonoBehaviour
 
 	public void removeRecording()
 	{
-		if (recording)
-		{
-			CancelInvoke();
-			Everyplay.StopRecording();
-			recording = false;
-		}
+		endRecording();
 		recordingFinished = false;
 		thumbnail = null;
+	}
+
+	// stops a running recording and its timers; false when none was running
+	private bool endRecording()
+	{
+		if (!recording)
+		{
+			return false;
+		}
+		CancelInvoke();
+		Everyplay.StopRecording();
+		recording = false;
+		return true;
 	}
 
 	public void tryToPlayLastRecording()

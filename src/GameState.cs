@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The state of the level being played: pause, cinematic, time challenge. Kept across scene loads.
 /// </summary>
-public class GameState : MonoBehaviour {
-
+public class GameState : MonoBehaviour
+{
 	public static bool MultiplayerMode = false;
 	public static bool TutorialFromMultiplayer = false;
 

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The player's gold and gems during a level, saved to prefs with each change.
 /// </summary>
-public class GameplayResources : MonoBehaviour {
-
+public class GameplayResources : MonoBehaviour
+{
 	private int gold;
 	private int gems;
 
@@ -50,7 +50,7 @@ public class GameplayResources : MonoBehaviour {
 
 	public void addGold(int amount, PrefsKeysMain.ResourcesSource source)
 	{
-		addResources(amount, 0, false, true);
+		addResources(amount, 0, false, true, source);
 	}
 
 	public void addGems(int amount, PrefsKeysMain.ResourcesSource source)
@@ -60,7 +60,7 @@ public class GameplayResources : MonoBehaviour {
 
 	public void addGems(int amount, bool bought, PrefsKeysMain.ResourcesSource source)
 	{
-		addResources(0, amount, bought, true);
+		addResources(0, amount, bought, true, source);
 	}
 
 	/// <summary>
@@ -68,10 +68,10 @@ public class GameplayResources : MonoBehaviour {
 	/// </summary>
 	public void addReward(RewardData reward, PrefsKeysMain.ResourcesSource source, bool bought, bool countStats)
 	{
-		addResources(reward.gold, reward.gems, bought, countStats);
+		addResources(reward.gold, reward.gems, bought, countStats, source);
 	}
 
-	private void addResources(int addedGold, int addedGems, bool bought, bool countStats)
+	private void addResources(int addedGold, int addedGems, bool bought, bool countStats, PrefsKeysMain.ResourcesSource source)
 	{
 		PrefsKeysMain.setGold(PrefsKeysMain.getGold() + addedGold);
 		PrefsKeysMain.setGems(PrefsKeysMain.getGems() + addedGems);
@@ -92,6 +92,8 @@ public class GameplayResources : MonoBehaviour {
 		{
 			PrefsKeysMain.setTotalGoldCollected(PrefsKeysMain.getTotalGoldCollected() + addedGold);
 			PrefsKeysMain.setTotalGemsCollected(PrefsKeysMain.getTotalGemsCollected() + addedGems);
+			PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGoldCollected + source, addedGold);
+			PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGemsCollected + source, addedGems);
 		}
 	}
 }

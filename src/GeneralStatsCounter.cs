@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The game-wide counters: time challenges, their points, gold and gems spent, and the play time milestones reported.
 /// </summary>
-public class GeneralStatsCounter : MonoBehaviour {
-
+public class GeneralStatsCounter : MonoBehaviour
+{
 	// Every this many seconds of total play time one milestone is reported.
 	public float timeMilestoneSeconds = 3600f;
 	private static string timeMilestoneSentKey = "timeMilestoneSent";
@@ -46,11 +46,13 @@ public class GeneralStatsCounter : MonoBehaviour {
 	public void addTotalGoldSpent(int gold, PrefsKeysMain.PurchaseCategory category)
 	{
 		PrefsKeysMain.setTotalGoldSpent(PrefsKeysMain.getTotalGoldSpent() + gold);
+		PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGoldSpent + category, gold);
 	}
 
 	public void addTotalGemsSpent(int gems, PrefsKeysMain.PurchaseCategory category)
 	{
 		PrefsKeysMain.setTotalGemsSpent(PrefsKeysMain.getTotalGemsSpent() + gems);
+		PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGemsSpent + category, gems);
 	}
 
 	/// <summary>

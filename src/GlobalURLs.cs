@@ -2,8 +2,8 @@
 /// <summary>
 /// The addresses the game opens and shares on this Android build. The ids are placeholders.
 /// </summary>
-public static class GlobalURLs {
-
+public static class GlobalURLs
+{
 	private static string ANDROID_APP_ID = "com.company.game";
 	private static string ANDROID_DEVELOPER_ID = "Company";
 

@@ -1,6 +1,6 @@
 /// <summary>
-/// The Android store: consumes what the player has paid for, gives its gold and gems and has
-/// the purchase verified.
+/// The Android store: consumes what the player has paid for, gives its gold and gems, counts the
+/// purchase and has it verified.
 /// </summary>
 public static class InAppAndroid
 {
@@ -13,8 +13,17 @@ public static class InAppAndroid
 			{
 				continue;
 			}
-			PrefsKeysMain.setGold(PrefsKeysMain.getGold() + InAppValues.getGold(productId));
-			PrefsKeysMain.setGems(PrefsKeysMain.getGems() + InAppValues.getGems(productId));
+			int gold = InAppValues.getGold(productId);
+			int gems = InAppValues.getGems(productId);
+			float cost = InAppValues.getCost(productId);
+			PrefsKeysMain.setGold(PrefsKeysMain.getGold() + gold);
+			PrefsKeysMain.setGems(PrefsKeysMain.getGems() + gems);
+			PrefsKeysMain.setTotalGoldBought(PrefsKeysMain.getTotalGoldBought() + gold);
+			PrefsKeysMain.setTotalGemsBought(PrefsKeysMain.getTotalGemsBought() + gems);
+			PrefsKeysMain.setInapsBought(PrefsKeysMain.getInapsBought() + 1);
+			PrefsKeysMain.setInapsValue(PrefsKeysMain.getInapsValue() + cost);
+			PrefsKeysMain.setLastInappValue(cost);
+			PrefsKeysMain.setLastInappGameplayTime(PrefsKeysMain.getTotalTimePlayed());
 			InAppVerifier.Instance.purchaseMade(productId, receipt);
 		}
 	}

@@ -12,7 +12,8 @@ public class InAppVerifier : MonoBehaviour
 	public List<string> pendingReceipts = new List<string>();
 	public string fraudInapp;
 	public string fraudReceipt;
-	private int verifyIteration;
+	// the tries of each purchase, by its receipt
+	private Dictionary<string, int> verifyIterations = new Dictionary<string, int>();
 
 	private static InAppVerifier instance;
 
@@ -67,7 +68,10 @@ public class InAppVerifier : MonoBehaviour
 		bool loggedIn = connect != null && connect.IsAuthenticated();
 		bool isEmail = connect != null && connect.IsEmailAuthenticated();
 		string email = PlayerPrefs.GetString("user_email");
+		int verifyIteration;
+		verifyIterations.TryGetValue(receipt, out verifyIteration);
 		verifyIteration++;
+		verifyIterations[receipt] = verifyIteration;
 		VerifiedPurchaseController.TryVerify(loggedIn, isEmail, email, inappID, verifyIteration);
 		if (!loggedIn || !ConnectionChecker.isConnectedToInternet())
 		{

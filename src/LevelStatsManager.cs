@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Counts the active level's plays, time challenges and play time into its level prefs and saves them.
 /// </summary>
-public class LevelStatsManager : MonoBehaviour {
-
+public class LevelStatsManager : MonoBehaviour
+{
 	private bool counting;
 	private float countingStartTime;
 

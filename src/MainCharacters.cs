@@ -27,15 +27,11 @@ public class MainCharacters : MonoBehaviour
 		}
 	}
 
-	// a character is saved under its place in the list; its scene state is what prefs start with
 	public void loadDataFromPrefs()
 	{
 		for (int i = 0; i < characters.Count; i++)
 		{
-			characters[i].prefsParams.type = PrefsKeys.StuffType.Character;
-			characters[i].prefsParams.number = i;
-			PrefsKeys.initializeStuff(characters[i].prefsParams);
-			characters[i].prefsParams = PrefsKeys.getStuffParams(PrefsKeys.StuffType.Character, i);
+			characters[i].prefsParams = StuffSingleton.loadParams(characters[i].prefsParams, PrefsKeys.StuffType.Character, i);
 		}
 	}
 

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// How the player's character moves now. Kept across scene loads.
 /// </summary>
-public class MoveState : MonoBehaviour {
-
+public class MoveState : MonoBehaviour
+{
 	public enum moveState {Walk, Climb};
 
 	public moveState currentMoveState = moveState.Walk;

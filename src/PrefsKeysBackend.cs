@@ -1,8 +1,8 @@
 /// <summary>
 /// What the backend told this device and what it was told: the player's A/B test and the asset bundles of this version.
 /// </summary>
-public static class PrefsKeysBackend {
-
+public static class PrefsKeysBackend
+{
 	public static string abtestEnabled = "abtestEnabled";
 	public static string abtestID = "abtestID";
 	public static string abtestVariantName = "abtestVariantName";

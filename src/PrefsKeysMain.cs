@@ -4,8 +4,8 @@ using UnityEngine;
 /// The player's main prefs: resources, first launch and versions, settings, counters of play, purchases,
 /// shares and the rater, each under its own key (the statistics under their cloud names), over SimpleCrypt.
 /// </summary>
-public static class PrefsKeysMain {
-
+public static class PrefsKeysMain
+{
 	public enum ResourcesSource {None, Bonus, Collected, Combo, Interaction, Multiplayer, SocialReward, TimeChallege};
 	public enum PurchaseCategory {Character, Hat, Collar, Glasses, Shoes, Level};
 
@@ -83,6 +83,15 @@ public static class PrefsKeysMain {
 	public static void setGems(int val)
 	{
 		SimpleCrypt.SetInt(gems, Mathf.Clamp(val, CharacterClampedData.minGems, CharacterClampedData.maxGems));
+	}
+
+	// a total by source or category, as CloudStatistics reads it: "totalGoldSpent" + "Hat"
+	public static void addDetailedStat(string key, int val)
+	{
+		if (val > 0)
+		{
+			SimpleCrypt.SetInt(key, SimpleCrypt.GetInt(key, 0) + val);
+		}
 	}
 
 	//----------------------------------------

@@ -1,8 +1,8 @@
 /// <summary>
 /// The player's multiplayer counters and the hacker mark, under the names the cloud statistics use.
 /// </summary>
-public static class PrefsKeysMultiplayer {
-
+public static class PrefsKeysMultiplayer
+{
 	public static string isHacker = "isHacker";
 	public static string multiplayerGamesStarted = "multiplayerGamesStarted";
 	public static string multiplayerRoundsStarted = "multiplayerRoundsStarted";

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The graphics quality chosen in the settings (saved in prefs) and what depends on it.
 /// </summary>
-public class QualityController : MonoBehaviour {
-
+public class QualityController : MonoBehaviour
+{
 	// Seconds the level waits, behind its loading screen, before it initializes.
 	public float timeToLaunchGame = 1f;
 

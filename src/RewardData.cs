@@ -2,8 +2,8 @@
 /// <summary>
 /// A reward of gold and gems.
 /// </summary>
-public class RewardData {
-
+public class RewardData
+{
 	public enum RewardType {Money};
 
 	public RewardType type = RewardType.Money;

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The game's shared helpers: its logging and the by-name calls that inspector-wired receivers get.
 /// </summary>
-public static class StaticHelpers {
-
+public static class StaticHelpers
+{
 	public static void Log(object message)
 	{
 		Debug.Log(message);

@@ -38,16 +38,21 @@ public class StuffSingleton : MonoBehaviour
 		loadList(shoes, PrefsKeys.StuffType.Shoes);
 	}
 
-	// an item is saved under its type and its place in the list; its scene state is what prefs start with
 	private void loadList(List<StuffData> list, PrefsKeys.StuffType type)
 	{
 		for (int i = 0; i < list.Count; i++)
 		{
-			list[i].prefsParams.type = type;
-			list[i].prefsParams.number = i;
-			PrefsKeys.initializeStuff(list[i].prefsParams);
-			list[i].prefsParams = PrefsKeys.getStuffParams(type, i);
+			list[i].prefsParams = loadParams(list[i].prefsParams, type, i);
 		}
+	}
+
+	// a character or item is saved under its type and its place in its list; its scene state is what prefs start with
+	public static StuffParams loadParams(StuffParams sceneParams, PrefsKeys.StuffType type, int number)
+	{
+		sceneParams.type = type;
+		sceneParams.number = number;
+		PrefsKeys.initializeStuff(sceneParams);
+		return PrefsKeys.getStuffParams(type, number);
 	}
 
 	public void saveStuffPrefs(int index, PrefsKeys.StuffType type)

@@ -6,8 +6,8 @@ using UnityEngine;
 /// then character 2, at a level's start, once the player's gold pays for it. Opening the
 /// customisation for character 2 ends the offers (PrefsKeys.setTimeToUpgradeShown).
 /// </summary>
-public static class TimeToUpgradeController {
-
+public static class TimeToUpgradeController
+{
 	public static int FIRST_CHARACTER = 1;
 	public static int SECOND_CHARACTER = 2;
 

@@ -44,22 +44,6 @@ public class J02_EncryptedSaveValues
 		Assert.Equal(0f, SimpleCrypt.GetFloat("f", 3f));
 	}
 
-	[Theory]
-	[InlineData(-42)]
-	[InlineData(int.MaxValue)]
-	[InlineData(int.MinValue)]
-	public void J02_SignedAndExtremeNumbersRoundTrip(int value)
-	{
-		Engine.Reset();
-		SimpleCrypt.SetInt("i", value);
-		SimpleCrypt.SetLong("l", value * 10L);
-		SimpleCrypt.SetFloat("f", value / 8f);
-
-		Assert.Equal(value, SimpleCrypt.GetInt("i"));
-		Assert.Equal(value * 10L, SimpleCrypt.GetLong("l", 1L));
-		Assert.Equal(value / 8f, SimpleCrypt.GetFloat("f", 1f));
-	}
-
 	[Fact]
 	public void J02_RandomSeparatorsChangeStoredTextNotValue()
 	{

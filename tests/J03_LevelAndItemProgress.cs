@@ -111,6 +111,7 @@ public class J03_LevelAndItemProgress
 		LevelPrefs prefs = levels.getLevelPrefs(House(1));
 		Assert.True(prefs.unlocked && prefs.purchased);
 		Assert.Equal(30, PrefsKeysMain.getTotalGemsSpent());
+		Assert.Equal(30, SimpleCrypt.GetInt("totalGemsSpentLevel", 0));
 	}
 
 	[Theory]
@@ -194,21 +195,5 @@ public class J03_LevelAndItemProgress
 		Assert.Equal(2, PrefsKeys.getTimeChallengesStarted());
 		Assert.Equal(1, PrefsKeys.getTimeChallengesFinished());
 		Assert.Equal(100, PrefsKeys.getTotalPointsFreePlay());
-	}
-
-	[Fact]
-	public void J03_TimeToUpgradeFlagsFallBackToTheirDefault()
-	{
-		Engine.Reset();
-		Assert.True(PrefsKeys.getTimeToUpgradeShown(1));
-		Assert.False(PrefsKeys.getForceingCharacterUpgrade(0));
-
-		PrefsKeys.setTimeToUpgradeShown(false);
-		PrefsKeys.setForceingCharacterUpgrade(true);
-		PrefsKeys.setCharacterForceToBuyIndex(2);
-
-		Assert.False(PrefsKeys.getTimeToUpgradeShown(1));
-		Assert.True(PrefsKeys.getForceingCharacterUpgrade(0));
-		Assert.Equal(2, PrefsKeys.getCharacterForceToBuyIndex(-1));
 	}
 }

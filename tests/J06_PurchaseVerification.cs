@@ -27,6 +27,7 @@ public class J06_PurchaseVerification
 		Assert.Equal(8000, PrefsKeysMain.getGold());
 		Assert.Equal(15, PrefsKeysMain.getGems());
 		Assert.Equal(1, PrefsKeysMain.getinapsVerifiedBought());
+		Assert.Equal(1, PrefsKeysMain.getInapsBought());
 		Assert.Equal(1.99f, PrefsKeysMain.getinapsVerifiedValue(), 3);
 		Assert.False(PrefsKeysMain.getAdsEnabled());
 		Assert.Single(Reports.Of("reportPurchaseSuccessful"));

@@ -7,7 +7,7 @@ public static class AndroidBilling
 	/// Products paid and not consumed yet. The store sells nothing: only a test adds to it.
 	/// </summary>
 	public static List<string> paidProducts = new List<string>();
-	private static List<string> issuedReceipts = new List<string>();
+	internal static List<string> issuedReceipts = new List<string>();
 
 	/// <summary>
 	/// The store can be reached only while the device is online.

@@ -18,7 +18,6 @@ namespace BrainCloud
 			public string email;
 			public string password;
 			public string playerName;
-			public string pushToken;
 			public List<string> files = new List<string>();
 			public Dictionary<string, double> statistics = new Dictionary<string, double>();
 			public Dictionary<string, string> attributes = new Dictionary<string, string>();
@@ -31,15 +30,13 @@ namespace BrainCloud
 		static BrainCloudClient instance = new BrainCloudClient();
 
 		public Account current;
-		public int authenticationPacketTimeout;
-		public List<int> packetTimeouts;
 		public BrainCloudPlayerState PlayerStateService;
 		public BrainCloudAuthentication AuthenticationService;
 		public BrainCloudPlayerStatistics PlayerStatisticsService;
 		public BrainCloudFile FileService;
 		public BrainCloudGlobalApp GlobalAppService;
 		public BrainCloudPushNotification PushNotificationService;
-		bool initialized;
+		internal bool initialized;
 
 		public BrainCloudClient()
 		{
@@ -72,14 +69,13 @@ namespace BrainCloud
 			return current != null;
 		}
 
+		// It answers at once, so no call times out.
 		public void SetAuthenticationPacketTimeout(int seconds)
 		{
-			authenticationPacketTimeout = seconds;
 		}
 
 		public void SetPacketTimeouts(List<int> timeouts)
 		{
-			packetTimeouts = timeouts;
 		}
 
 		public static Account FindByEmail(string email)
@@ -233,18 +229,14 @@ namespace BrainCloud
 		public void RegisterPushNotificationDeviceToken(string platform, string token, SuccessCallback success, FailureCallback failure, object cbObject)
 		{
 			if (BrainCloudClient.Failed(client.current == null ? 40304 : 0, failure, cbObject)) return;
-			client.current.pushToken = token;
 			BrainCloudClient.Succeed(client.current, success, cbObject);
 		}
 	}
 
 	public class BrainCloudAuthentication
 	{
-		public string ProfileId;
-
 		public void ClearSavedProfileID()
 		{
-			ProfileId = null;
 		}
 
 		public void ResetEmailPassword(string email, SuccessCallback success, FailureCallback failure, object cbObject)

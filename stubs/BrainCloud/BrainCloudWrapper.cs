@@ -89,7 +89,6 @@ public class BrainCloudWrapper
 	void SignIn(BrainCloudClient.Account account, string type, SuccessCallback success)
 	{
 		GetBC().current = account;
-		GetBC().AuthenticationService.ProfileId = account.profileId;
 		PlayerPrefs.SetString(PROFILE_ID, account.profileId);
 		PlayerPrefs.SetString(ANONYMOUS_ID, account.anonymousId);
 		PlayerPrefs.SetString(AUTHENTICATION_TYPE, type);

@@ -36,4 +36,10 @@ public class EasyTouch : MonoBehaviour
 		}
 		if (handler != null) handler(gesture);
 	}
+
+	// For Engine.Reset: no subscriber is left from an earlier run.
+	internal static void Reset()
+	{
+		On_TouchStart = On_TouchDown = On_TouchUp = On_SimpleTap = On_DoubleTap = On_SwipeStart = On_Swipe = On_SwipeEnd = null;
+	}
 }

@@ -1,4 +1,4 @@
-// Stands in for Everyplay: keeps the recording state, the thumbnail target and the metadata; records nothing.
+// Stands in for Everyplay: keeps the recording state and the metadata; records nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,8 +9,6 @@ public static class Everyplay
 	public static bool paused;
 	public static bool hasRecording;
 	public static int playCount;
-	public static Texture2D thumbnailTarget;
-	public static int thumbnailsTaken;
 	public static Dictionary<string, object> metadata = new Dictionary<string, object>();
 
 	public static bool IsRecordingSupported()
@@ -42,12 +40,10 @@ public static class Everyplay
 
 	public static void SetThumbnailTargetTexture(Texture2D texture)
 	{
-		thumbnailTarget = texture;
 	}
 
 	public static void TakeThumbnail()
 	{
-		if (recording && thumbnailTarget != null) thumbnailsTaken++;
 	}
 
 	public static void PlayLastRecording()

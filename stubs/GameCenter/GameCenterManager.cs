@@ -15,4 +15,10 @@ public class GameCenterManager : MonoBehaviour
 	{
 		if (OnAuthFinished != null) OnAuthFinished(new ISN_Result(false));
 	}
+
+	// For Engine.Reset: no subscriber is left from an earlier run.
+	internal static void Reset()
+	{
+		OnAuthFinished = null;
+	}
 }

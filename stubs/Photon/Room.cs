@@ -3,7 +3,6 @@ using System.Collections;
 
 public class Room
 {
-	public string name;
 	public int playerCount;
 	public Hashtable customProperties = new Hashtable();
 }

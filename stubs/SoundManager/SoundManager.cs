@@ -14,7 +14,6 @@ public class SoundManager : MonoBehaviour
 	public float volumeSFX = 1f;
 	public float pitchSFX = 1f;
 	public float pitch = 1f;
-	public float volumeMusic = 1f;
 	public bool musicPlaying = true;
 	public List<string> playingSFX = new List<string>();
 
@@ -60,7 +59,6 @@ public class SoundManager : MonoBehaviour
 
 	public static void SetVolumeMusic(float volume)
 	{
-		Instance.volumeMusic = volume;
 	}
 
 	public static void StopMusic()

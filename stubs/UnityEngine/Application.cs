@@ -38,11 +38,6 @@ namespace UnityEngine
 			pendingLevel = name;
 		}
 
-		public static void LoadLevel(int index)
-		{
-			pendingLevel = levels[index];
-		}
-
 		internal static void FinishLoad()
 		{
 			if (pendingLevel == null)
@@ -124,38 +119,6 @@ namespace UnityEngine
 			return prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 
-		public static void SetInt(string key, int value)
-		{
-			prefs[key] = value;
-		}
-
-		public static int GetInt(string key)
-		{
-			return GetInt(key, 0);
-		}
-
-		public static int GetInt(string key, int defaultValue)
-		{
-			object v;
-			return prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			prefs[key] = value;
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
 		public static bool HasKey(string key)
 		{
 			return prefs.ContainsKey(key);
@@ -189,17 +152,7 @@ namespace UnityEngine
 			Print("Log", message);
 		}
 
-		public static void Log(object message, Object context)
-		{
-			Print("Log", message);
-		}
-
 		public static void LogWarning(object message)
-		{
-			Print("Warning", message);
-		}
-
-		public static void LogWarning(object message, Object context)
 		{
 			Print("Warning", message);
 		}

@@ -60,7 +60,6 @@ namespace UnityEngine
 	public class WWW
 	{
 		internal static Dictionary<string, AssetBundle> served = new Dictionary<string, AssetBundle>();
-		public string url;
 		public string error;
 		public AssetBundle assetBundle;
 		public bool isDone = true;
@@ -73,7 +72,6 @@ namespace UnityEngine
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
 			WWW www = new WWW();
-			www.url = url;
 			if (!served.TryGetValue(url, out www.assetBundle))
 			{
 				www.error = "404 Not Found: " + url;
@@ -181,7 +179,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		public Color color = Color.white;
 
 		public Material(string contents)
 		{
@@ -190,7 +187,6 @@ namespace UnityEngine
 		public Material(Material source)
 		{
 			name = source.name;
-			color = source.color;
 			textures = new Dictionary<string, Texture>(source.textures);
 			offsets = new Dictionary<string, Vector2>(source.offsets);
 		}
@@ -232,6 +228,5 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length;
 	}
 }

@@ -1,5 +1,4 @@
 // Stands in for UnityEngine.Component, Behaviour and Transform (hierarchy and local/world placement).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -38,29 +37,9 @@ namespace UnityEngine
 			return go.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type t)
-		{
-			return go.GetComponent(t);
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return go.GetComponents<T>();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return go.GetComponentInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return go.GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return go.GetComponentsInChildren<T>(includeInactive);
 		}
 
 		public bool CompareTag(string t)
@@ -88,39 +67,9 @@ namespace UnityEngine
 			go.SendMessage(method, value, options);
 		}
 
-		public void BroadcastMessage(string method)
-		{
-			go.BroadcastMessage(method);
-		}
-
-		public void BroadcastMessage(string method, object value)
-		{
-			go.BroadcastMessage(method, value);
-		}
-
-		public void BroadcastMessage(string method, SendMessageOptions options)
-		{
-			go.BroadcastMessage(method, options);
-		}
-
 		public void BroadcastMessage(string method, object value, SendMessageOptions options)
 		{
 			go.BroadcastMessage(method, value, options);
-		}
-
-		public void SendMessageUpwards(string method)
-		{
-			go.SendMessageUpwards(method);
-		}
-
-		public void SendMessageUpwards(string method, object value)
-		{
-			go.SendMessageUpwards(method, value);
-		}
-
-		public void SendMessageUpwards(string method, SendMessageOptions options)
-		{
-			go.SendMessageUpwards(method, options);
 		}
 
 		public void SendMessageUpwards(string method, object value, SendMessageOptions options)
@@ -213,11 +162,6 @@ namespace UnityEngine
 			get { return rotation * Vector3.forward; }
 		}
 
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-		}
-
 		public Vector3 right
 		{
 			get { return rotation * Vector3.right; }
@@ -227,11 +171,6 @@ namespace UnityEngine
 		{
 			get { return parentT; }
 			set { SetParent(value, true); }
-		}
-
-		public void SetParent(Transform p)
-		{
-			SetParent(p, true);
 		}
 
 		public void SetParent(Transform p, bool worldPositionStays)

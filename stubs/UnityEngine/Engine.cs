@@ -132,13 +132,18 @@ namespace UnityEngine
 			UnityEngine.Cloud.Analytics.UnityAnalytics.events.Clear();
 			Social.Reset();
 			AndroidBilling.paidProducts.Clear();
+			AndroidBilling.issuedReceipts.Clear();
 			BrainCloud.BrainCloudClient.accounts.Clear();
 			BrainCloud.BrainCloudClient.globalProperties.Clear();
 			BrainCloud.BrainCloudClient.Get().current = null;
+			BrainCloud.BrainCloudClient.Get().initialized = false;
 			Everyplay.recording = Everyplay.paused = Everyplay.hasRecording = false;
-			Everyplay.playCount = Everyplay.thumbnailsTaken = 0;
+			Everyplay.playCount = 0;
+			Everyplay.metadata.Clear();
 			PhotonNetwork.Reset();
 			Localization.table.Clear();
+			EasyTouch.Reset();
+			GameCenterManager.Reset();
 		}
 
 		static List<MonoBehaviour> Live()

@@ -18,10 +18,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -30,11 +26,6 @@ namespace UnityEngine
 			transform.awoken = true;
 			components.Add(transform);
 			Engine.objects.Add(this);
-		}
-
-		public GameObject gameObject
-		{
-			get { return this; }
 		}
 
 		public bool activeSelf
@@ -133,11 +124,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public bool CompareTag(string t)
-		{
-			return tag == t;
-		}
-
 		public static GameObject Find(string name)
 		{
 			string[] parts = name.Trim('/').Split(new char[] { '/' }, 2);
@@ -198,21 +184,6 @@ namespace UnityEngine
 			Messages.Send(new List<GameObject> { this }, method, value, options);
 		}
 
-		public void BroadcastMessage(string method)
-		{
-			BroadcastMessage(method, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string method, object value)
-		{
-			BroadcastMessage(method, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string method, SendMessageOptions options)
-		{
-			BroadcastMessage(method, null, options);
-		}
-
 		public void BroadcastMessage(string method, object value, SendMessageOptions options)
 		{
 			List<GameObject> targets = new List<GameObject>();
@@ -221,21 +192,6 @@ namespace UnityEngine
 				targets.Add(t.gameObject);
 			}
 			Messages.Send(targets, method, value, options);
-		}
-
-		public void SendMessageUpwards(string method)
-		{
-			SendMessageUpwards(method, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string method, object value)
-		{
-			SendMessageUpwards(method, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string method, SendMessageOptions options)
-		{
-			SendMessageUpwards(method, null, options);
 		}
 
 		public void SendMessageUpwards(string method, object value, SendMessageOptions options)

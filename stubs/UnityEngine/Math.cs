@@ -55,16 +55,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public static implicit operator Vector3(Vector2 v)
-		{
-			return new Vector3(v.x, v.y, 0);
-		}
-
-		public static implicit operator Vector2(Vector3 v)
-		{
-			return new Vector2(v.x, v.y);
-		}
-
 		public override bool Equals(object o)
 		{
 			return o is Vector2 && this == (Vector2)o;
@@ -92,13 +82,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0;
 		}
 
 		public static Vector3 zero
@@ -178,11 +161,6 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
-		}
-
-		public static Vector3 operator *(float d, Vector3 a)
-		{
-			return a * d;
 		}
 
 		public static Vector3 operator /(Vector3 a, float d)
@@ -378,11 +356,6 @@ namespace UnityEngine
 			get { return new Color(1, 0, 0, 1); }
 		}
 
-		public static Color clear
-		{
-			get { return new Color(0, 0, 0, 0); }
-		}
-
 		public static bool operator ==(Color a, Color b)
 		{
 			return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
@@ -427,11 +400,6 @@ namespace UnityEngine
 		public bool Contains(Vector2 p)
 		{
 			return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
-		}
-
-		public bool Contains(Vector3 p)
-		{
-			return Contains((Vector2)p);
 		}
 
 		public static bool operator ==(Rect a, Rect b)

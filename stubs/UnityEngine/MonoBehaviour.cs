@@ -88,17 +88,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in Engine.coroutines)
-			{
-				if (c.routine == routine)
-				{
-					c.done = true;
-				}
-			}
-		}
 	}
 
 	// Finds and calls the message methods by name, whatever their visibility.

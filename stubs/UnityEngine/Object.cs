@@ -84,11 +84,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Destroy(Object o, float t)
-		{
-			Destroy(o);
-		}
-
 		public static void DontDestroyOnLoad(Object o)
 		{
 			Component c = o as Component;
@@ -113,19 +108,6 @@ namespace UnityEngine
 				return copy.GetComponent(c.GetType());
 			}
 			return original.CloneMembers();
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Instantiate(original);
-			Component c = o as Component;
-			GameObject go = c != null ? c.gameObject : o as GameObject;
-			if (go != null)
-			{
-				go.transform.position = position;
-				go.transform.rotation = rotation;
-			}
-			return o;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object

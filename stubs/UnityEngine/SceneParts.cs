@@ -1,6 +1,5 @@
 // Stands in for the scene parts without an engine behind them: Camera, Light, Renderer, Rigidbody, Collision, Animation, audio, particles, fog.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -41,7 +40,6 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
-		public Color color = Color.white;
 	}
 
 	public class Renderer : Component
@@ -49,12 +47,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material[] sharedMaterials = new Material[0];
 		bool instanced;
-
-		public Material sharedMaterial
-		{
-			get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
-			set { sharedMaterials = new Material[] { value }; }
-		}
 
 		// The renderer's own copy of its material, made on first use.
 		public Material material
@@ -127,40 +119,17 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class Collision
 	{
 		public Vector3 relativeVelocity;
 		public GameObject gameObject;
-
-		public Collider collider
-		{
-			get { return gameObject.GetComponent<Collider>(); }
-		}
-
-		public Transform transform
-		{
-			get { return gameObject.transform; }
-		}
 	}
 
 	public struct LayerMask
 	{
 		public int value;
-
-		public static implicit operator int(LayerMask mask)
-		{
-			return mask.value;
-		}
-
-		public static implicit operator LayerMask(int value)
-		{
-			LayerMask m = new LayerMask();
-			m.value = value;
-			return m;
-		}
 	}
 
 	public class AnimationClip : Object
@@ -183,7 +152,7 @@ namespace UnityEngine
 	}
 
 	// Plays clips by name; a playing state's time runs with the game time until its length unless it loops.
-	public class Animation : MonoBehaviour, IEnumerable
+	public class Animation : MonoBehaviour
 	{
 		public AnimationClip clip;
 		List<AnimationState> states = new List<AnimationState>();
@@ -235,28 +204,10 @@ namespace UnityEngine
 			Play(name);
 		}
 
-		public void CrossFade(string name, float fadeLength)
-		{
-			Play(name);
-		}
-
 		public bool IsPlaying(string name)
 		{
 			AnimationState s = this[name];
 			return s != null && s.enabled;
-		}
-
-		public bool isPlaying
-		{
-			get { return states.Exists(delegate(AnimationState s) { return s.enabled; }); }
-		}
-
-		public void Stop()
-		{
-			foreach (AnimationState s in states)
-			{
-				s.enabled = false;
-			}
 		}
 
 		void Init()
@@ -265,12 +216,6 @@ namespace UnityEngine
 			{
 				AddClip(clip, clip.name);
 			}
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			Init();
-			return states.ToArray().GetEnumerator();
 		}
 
 		void Update()
@@ -317,7 +262,6 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit;
-		public bool enabled = true;
 	}
 
 	public enum FogMode
@@ -356,16 +300,8 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level;
-
-		public static int GetQualityLevel()
-		{
-			return level;
-		}
-
 		public static void SetQualityLevel(int index)
 		{
-			level = index;
 		}
 	}
 }

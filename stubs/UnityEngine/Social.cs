@@ -21,9 +21,8 @@ namespace UnityEngine
 	public static class Social
 	{
 		public static SocialPlatforms.LocalUser localUser = new SocialPlatforms.LocalUser();
-		/// <summary>The best score per leaderboard and the progress per achievement that the platform holds.</summary>
+		/// <summary>The best score per leaderboard that the platform holds.</summary>
 		public static Dictionary<string, long> scores = new Dictionary<string, long>();
-		public static Dictionary<string, double> progress = new Dictionary<string, double>();
 		/// <summary>The platform screen shown last ("leaderboards" or "achievements"), null when none.</summary>
 		public static string shownUI;
 
@@ -38,10 +37,6 @@ namespace UnityEngine
 
 		public static void ReportProgress(string achievementID, double value, Action<bool> callback)
 		{
-			if (localUser.authenticated)
-			{
-				progress[achievementID] = value;
-			}
 			callback(localUser.authenticated);
 		}
 
@@ -60,7 +55,6 @@ namespace UnityEngine
 		{
 			localUser.authenticated = false;
 			scores.Clear();
-			progress.Clear();
 			shownUI = null;
 		}
 	}
