@@ -92,8 +92,8 @@ public class GameplayResources : MonoBehaviour
 		{
 			PrefsKeysMain.setTotalGoldCollected(PrefsKeysMain.getTotalGoldCollected() + addedGold);
 			PrefsKeysMain.setTotalGemsCollected(PrefsKeysMain.getTotalGemsCollected() + addedGems);
-			PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGoldCollected + source, addedGold);
-			PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGemsCollected + source, addedGems);
+			PrefsKeysMain.addDetailedStat(CloudStatisticsKeys.totalGoldCollected + source, addedGold);
+			PrefsKeysMain.addDetailedStat(CloudStatisticsKeys.totalGemsCollected + source, addedGems);
 		}
 	}
 }

@@ -46,13 +46,13 @@ public class GeneralStatsCounter : MonoBehaviour
 	public void addTotalGoldSpent(int gold, PrefsKeysMain.PurchaseCategory category)
 	{
 		PrefsKeysMain.setTotalGoldSpent(PrefsKeysMain.getTotalGoldSpent() + gold);
-		PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGoldSpent + category, gold);
+		PrefsKeysMain.addDetailedStat(CloudStatisticsKeys.totalGoldSpent + category, gold);
 	}
 
 	public void addTotalGemsSpent(int gems, PrefsKeysMain.PurchaseCategory category)
 	{
 		PrefsKeysMain.setTotalGemsSpent(PrefsKeysMain.getTotalGemsSpent() + gems);
-		PrefsKeysMain.addDetailedStat(PrefsKeysMain.totalGemsSpent + category, gems);
+		PrefsKeysMain.addDetailedStat(CloudStatisticsKeys.totalGemsSpent + category, gems);
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player's main prefs: resources, first launch and versions, settings, counters of play, purchases,
-/// shares and the rater, each under its own key (the statistics under their cloud names), over SimpleCrypt.
+/// shares and the rater, each under its own key (the statistics under their CloudStatisticsKeys names), over SimpleCrypt.
 /// </summary>
 public static class PrefsKeysMain
 {
@@ -23,35 +23,11 @@ public static class PrefsKeysMain
 	public static string raterYesWasClicked = "raterYesWasClicked";
 	public static string purchaseMadeSinceLastInapp = "purchaseMadeSinceLastInapp";
 	public static string purchaseMadeSinceLastInappVerified = "purchaseMadeSinceLastInappVerified";
-	public static string inappVerifiedBoughtCount = "inappVerifiedBoughtCount";
-	public static string launchCnt = "launchCnt";
-	public static string totalLevelsLoaded = "totalLevelsLoaded";
-	public static string totalScenesLoaded = "totalScenesLoaded";
-	public static string totalApplicationActivations = "totalApplicationActivations";
-	public static string totalGoldCollected = "totalGoldCollected";
-	public static string totalGemsCollected = "totalGemsCollected";
-	public static string totalGoldSpent = "totalGoldSpent";
-	public static string totalGemsSpent = "totalGemsSpent";
-	public static string totalGoldBought = "totalGoldBought";
-	public static string totalGemsBought = "totalGemsBought";
-	public static string successFBShares = "successFBShares";
-	public static string rewardedFBShares = "rewardedFBShares";
-	public static string successTwitterShares = "successTwitterShares";
-	public static string rewardedTwitterShares = "rewardedTwitterShares";
-	public static string inappBoughtCount = "inappBoughtCount";
 	public static string raterAskedLastMultiRoundsPlayed = "raterAskedLastMultiRoundsPlayed";
 	public static string raterAskedLastMultiRoundsWon = "raterAskedLastMultiRoundsWon";
 	public static string raterWasAskedAtSceneCount = "raterWasAskedAtSceneCount";
 	public static string firstVersion = "firstVersion";
 	public static string lastVersion = "lastVersion";
-	public static string totalTimePlayed = "totalTimePlayed";
-	public static string totalTimeApplicationActive = "totalTimeApplicationActive";
-	public static string totalInappValue = "totalInappValue";
-	public static string lastInappValue = "lastInappValue";
-	public static string lastInappGameplayTime = "lastInappGameplayTime";
-	public static string totalinappVerifiedValue = "totalinappVerifiedValue";
-	public static string lastinappVerifiedValue = "lastinappVerifiedValue";
-	public static string lastinappVerifiedGameplayTime = "lastinappVerifiedGameplayTime";
 
 	//----------------------------------------
 	// resources
@@ -180,12 +156,12 @@ public static class PrefsKeysMain
 
 	public static int getinapsVerifiedBought(int defaultVal)
 	{
-		return SimpleCrypt.GetInt(inappVerifiedBoughtCount, defaultVal);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.inappVerifiedBoughtCount, defaultVal);
 	}
 
 	public static void setinapsVerifiedBought(int val)
 	{
-		SimpleCrypt.SetInt(inappVerifiedBoughtCount, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.inappVerifiedBoughtCount, val);
 	}
 
 	public static void addinapsVerifiedBought(int val)
@@ -203,152 +179,152 @@ public static class PrefsKeysMain
 	//----------------------------------------
 	public static int getLaunchCnt()
 	{
-		return SimpleCrypt.GetInt(launchCnt, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.launchCnt, 0);
 	}
 
 	public static void setLaunchCnt(int val)
 	{
-		SimpleCrypt.SetInt(launchCnt, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.launchCnt, val);
 	}
 
 	public static int getLevelsLoaded()
 	{
-		return SimpleCrypt.GetInt(totalLevelsLoaded, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalLevelsLoaded, 0);
 	}
 
 	public static void setLevelsLoaded(int val)
 	{
-		SimpleCrypt.SetInt(totalLevelsLoaded, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalLevelsLoaded, val);
 	}
 
 	public static int getScenesLoaded()
 	{
-		return SimpleCrypt.GetInt(totalScenesLoaded, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalScenesLoaded, 0);
 	}
 
 	public static void setScenesLoaded(int val)
 	{
-		SimpleCrypt.SetInt(totalScenesLoaded, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalScenesLoaded, val);
 	}
 
 	public static int getTotalAppActiveCnt()
 	{
-		return SimpleCrypt.GetInt(totalApplicationActivations, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalApplicationActivations, 0);
 	}
 
 	public static void setTotalAppActiveCnt(int val)
 	{
-		SimpleCrypt.SetInt(totalApplicationActivations, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalApplicationActivations, val);
 	}
 
 	public static int getTotalGoldCollected()
 	{
-		return SimpleCrypt.GetInt(totalGoldCollected, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGoldCollected, 0);
 	}
 
 	public static void setTotalGoldCollected(int val)
 	{
-		SimpleCrypt.SetInt(totalGoldCollected, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGoldCollected, val);
 	}
 
 	public static int getTotalGemsCollected()
 	{
-		return SimpleCrypt.GetInt(totalGemsCollected, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGemsCollected, 0);
 	}
 
 	public static void setTotalGemsCollected(int val)
 	{
-		SimpleCrypt.SetInt(totalGemsCollected, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGemsCollected, val);
 	}
 
 	public static int getTotalGoldSpent()
 	{
-		return SimpleCrypt.GetInt(totalGoldSpent, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGoldSpent, 0);
 	}
 
 	public static void setTotalGoldSpent(int val)
 	{
-		SimpleCrypt.SetInt(totalGoldSpent, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGoldSpent, val);
 	}
 
 	public static int getTotalGemsSpent()
 	{
-		return SimpleCrypt.GetInt(totalGemsSpent, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGemsSpent, 0);
 	}
 
 	public static void setTotalGemsSpent(int val)
 	{
-		SimpleCrypt.SetInt(totalGemsSpent, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGemsSpent, val);
 	}
 
 	public static int getTotalGoldBought()
 	{
-		return SimpleCrypt.GetInt(totalGoldBought, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGoldBought, 0);
 	}
 
 	public static void setTotalGoldBought(int val)
 	{
-		SimpleCrypt.SetInt(totalGoldBought, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGoldBought, val);
 	}
 
 	public static int getTotalGemsBought()
 	{
-		return SimpleCrypt.GetInt(totalGemsBought, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.totalGemsBought, 0);
 	}
 
 	public static void setTotalGemsBought(int val)
 	{
-		SimpleCrypt.SetInt(totalGemsBought, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.totalGemsBought, val);
 	}
 
 	public static int getSuccessFBShares()
 	{
-		return SimpleCrypt.GetInt(successFBShares, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.successFBShares, 0);
 	}
 
 	public static void setSuccessFBShares(int val)
 	{
-		SimpleCrypt.SetInt(successFBShares, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.successFBShares, val);
 	}
 
 	public static int getRewardedFBShares()
 	{
-		return SimpleCrypt.GetInt(rewardedFBShares, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.rewardedFBShares, 0);
 	}
 
 	public static void setRewardedFBShares(int val)
 	{
-		SimpleCrypt.SetInt(rewardedFBShares, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.rewardedFBShares, val);
 	}
 
 	public static int getSuccessTwitterShares()
 	{
-		return SimpleCrypt.GetInt(successTwitterShares, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.successTwitterShares, 0);
 	}
 
 	public static void setSuccessTwitterShares(int val)
 	{
-		SimpleCrypt.SetInt(successTwitterShares, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.successTwitterShares, val);
 	}
 
 	public static int getRewardedTwitterShares()
 	{
-		return SimpleCrypt.GetInt(rewardedTwitterShares, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.rewardedTwitterShares, 0);
 	}
 
 	public static void setRewardedTwitterShares(int val)
 	{
-		SimpleCrypt.SetInt(rewardedTwitterShares, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.rewardedTwitterShares, val);
 	}
 
 	public static int getInapsBought()
 	{
-		return SimpleCrypt.GetInt(inappBoughtCount, 0);
+		return SimpleCrypt.GetInt(CloudStatisticsKeys.inappBoughtCount, 0);
 	}
 
 	public static void setInapsBought(int val)
 	{
-		SimpleCrypt.SetInt(inappBoughtCount, val);
+		SimpleCrypt.SetInt(CloudStatisticsKeys.inappBoughtCount, val);
 	}
 
 	public static int getRaterAskedLastMultiRoundsPlayed()
@@ -403,81 +379,81 @@ public static class PrefsKeysMain
 
 	public static float getTotalTimePlayed()
 	{
-		return SimpleCrypt.GetFloat(totalTimePlayed, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.totalTimePlayed, 0f);
 	}
 
 	public static void setTotalTimePlayed(float val)
 	{
-		SimpleCrypt.SetFloat(totalTimePlayed, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.totalTimePlayed, val);
 	}
 
 	public static float getTotalTimeAppActive()
 	{
-		return SimpleCrypt.GetFloat(totalTimeApplicationActive, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.totalTimeApplicationActive, 0f);
 	}
 
 	public static void setTotalTimeAppActive(float val)
 	{
-		SimpleCrypt.SetFloat(totalTimeApplicationActive, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.totalTimeApplicationActive, val);
 	}
 
 	public static float getInapsValue()
 	{
-		return SimpleCrypt.GetFloat(totalInappValue, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.totalInappValue, 0f);
 	}
 
 	public static void setInapsValue(float val)
 	{
-		SimpleCrypt.SetFloat(totalInappValue, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.totalInappValue, val);
 	}
 
 	public static float getLastInappValue()
 	{
-		return SimpleCrypt.GetFloat(lastInappValue, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.lastInappValue, 0f);
 	}
 
 	public static void setLastInappValue(float val)
 	{
-		SimpleCrypt.SetFloat(lastInappValue, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.lastInappValue, val);
 	}
 
 	public static float getLastInappGameplayTime()
 	{
-		return SimpleCrypt.GetFloat(lastInappGameplayTime, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.lastInappGameplayTime, 0f);
 	}
 
 	public static void setLastInappGameplayTime(float val)
 	{
-		SimpleCrypt.SetFloat(lastInappGameplayTime, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.lastInappGameplayTime, val);
 	}
 
 	public static float getinapsVerifiedValue()
 	{
-		return SimpleCrypt.GetFloat(totalinappVerifiedValue, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.totalinappVerifiedValue, 0f);
 	}
 
 	public static void setinapsVerifiedValue(float val)
 	{
-		SimpleCrypt.SetFloat(totalinappVerifiedValue, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.totalinappVerifiedValue, val);
 	}
 
 	public static float getLastinappVerifiedValue()
 	{
-		return SimpleCrypt.GetFloat(lastinappVerifiedValue, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.lastinappVerifiedValue, 0f);
 	}
 
 	public static void setLastinappVerifiedValue(float val)
 	{
-		SimpleCrypt.SetFloat(lastinappVerifiedValue, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.lastinappVerifiedValue, val);
 	}
 
 	public static float getLastinappVerifiedGameplayTime()
 	{
-		return SimpleCrypt.GetFloat(lastinappVerifiedGameplayTime, 0f);
+		return SimpleCrypt.GetFloat(CloudStatisticsKeys.lastinappVerifiedGameplayTime, 0f);
 	}
 
 	public static void setLastinappVerifiedGameplayTime(float val)
 	{
-		SimpleCrypt.SetFloat(lastinappVerifiedGameplayTime, val);
+		SimpleCrypt.SetFloat(CloudStatisticsKeys.lastinappVerifiedGameplayTime, val);
 	}
 }
