@@ -96,7 +96,6 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 
 	public CharacterStatsController characterStats;
 
-	// Mend: getForceingCharacterUpgrade and getForceBuyGoldAdded take an int default (0), and were called here with false.
 	private void Awake() {
 		if(PrefsKeys.getForceingCharacterUpgrade(0) && !GameState.MultiplayerMode) {
 			InHouseAdController.Instance.disableShowingAdsInThisScene();
@@ -1456,7 +1455,6 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
     IEnumerator showLoading(float time)
     {
         yield return new WaitForSeconds(time);
-        // Mend: was called with none of the receiver and method arguments it takes; on line it shows the in-apps as openShop does.
         InfoFeedback.Instance.checkInternetConnection(this.gameObject, "showInapps", string.Empty);
     }
 

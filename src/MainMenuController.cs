@@ -86,7 +86,6 @@ public class MainMenuController : MonoBehaviour, SocialControllerInterface {
         // authorizationFailed.
         SocialControllerPro.Instance.setReceiver(this);
 
-        // Mend: the reward was kept in a local (data) while postSuccess reads the field reward, which nothing set.
         reward = SocialRewardController.getReward();
         freeVersion.text = Localization.Get("more games");
 

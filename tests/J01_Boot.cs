@@ -29,7 +29,7 @@ public class J01_Boot
 		Engine.Run(0.4f, 0.1f);
 		Assert.Equal(SceneManager.mainMenu, Application.loadedLevelName);
 		Assert.True(connect != null);
-		Assert.NotNull(InfoFeedback.Instance);
+		Assert.True(InfoFeedback.Instance != null);
 	}
 
 	[Fact]

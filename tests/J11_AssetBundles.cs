@@ -4,7 +4,6 @@ using Xunit;
 
 public class J11_AssetBundles
 {
-	const string Url = "https://cdn.example/DogSimulator/AssetBundle/IOS/2100_3/";
 	const string MaterialPath = "FirstBundle/Static/Materials/MainMenuCatCustomization";
 
 	static Material menuMaterial()
@@ -21,7 +20,7 @@ public class J11_AssetBundles
 		Texture2D background = new Texture2D(8, 8);
 		AssetBundle bundle = new AssetBundle();
 		bundle.Add("menu_customisation_background", background);
-		WWW.Serve(Url + "FirstBundle.assetBundle", bundle);
+		WWW.Serve(BundleDownloader.Instance.bundleUrl + "FirstBundle.assetBundle", bundle);
 		Material material = menuMaterial();
 
 		BundleDownloader.Instance.loadOrDownloadBundles(false);
@@ -43,22 +42,24 @@ public class J11_AssetBundles
 		Assert.Same(background, uiTexture.mainTexture);
 	}
 
-	[Fact]
-	public void J11_MissingOrClearedBundleIsReportedAsError()
+	// Clearing the cache drops the local copies only: a served bundle downloads again and is
+	// kept, a bundle the server does not have is reported as an error.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void J11_AfterTheCacheIsClearedOnlyAMissingBundleIsAnError(bool served)
 	{
 		Engine.Reset();
-		WWW.Serve(Url + "FirstBundle.assetBundle", new AssetBundle());
+		if (served) WWW.Serve(BundleDownloader.Instance.bundleUrl + "FirstBundle.assetBundle", new AssetBundle());
 		new GameObject("Clearer").AddComponent<CacheClearer>();
 		Engine.Step(0.1f);
 
 		BundleDownloader.Instance.loadOrDownloadBundles(false);
 		Engine.Run(0.5f, 0.1f);
 
-		IDictionary<string, object> error = Assert.Single(Reports.Of("reportBundleDownloadError"));
-		Assert.Equal("FirstBundle", error["bundle"]);
-		Assert.Contains("404", (string)error["error"]);
-		Assert.False(BundleDownloader.Instance.getIfBundleWasDownloaded("FirstBundle"));
-		Assert.Empty(Reports.Of("reportBundleDownloadFinished"));
+		Assert.Equal(served, BundleDownloader.Instance.getIfBundleWasDownloaded("FirstBundle"));
+		Assert.Equal(served ? 1 : 0, Reports.Of("reportBundleDownloadFinished").Count);
+		if (!served) Assert.Contains("404", (string)Assert.Single(Reports.Of("reportBundleDownloadError"))["error"]);
 	}
 
 	[Theory]

@@ -97,6 +97,29 @@ public class J21_LevelProps
 		Assert.Equal(kinematic, body.isKinematic);
 	}
 
+	// A closing door plays its clip backwards from the end and stops at its start.
+	[Fact]
+	public void J21_DoorOpensAndClosesAgain()
+	{
+		Engine.Reset();
+		Animation door = new GameObject("door").AddComponent<Animation>();
+		door.clip = new AnimationClip();
+		door.clip.name = "open";
+		door.clip.length = 1f;
+		OpenDoors doors = door.gameObject.AddComponent<OpenDoors>();
+		doors.animations = new System.Collections.Generic.List<Animation>() { door };
+		doors.open();
+		Engine.Run(1.2f, 0.1f);
+		Assert.False(door.IsPlaying("open"));
+
+		doors.close();
+		Engine.Run(0.5f, 0.1f);
+		Assert.True(door.IsPlaying("open"));
+		Assert.InRange(door["open"].time, 0.4f, 0.6f);
+		Engine.Run(0.7f, 0.1f);
+		Assert.False(door.IsPlaying("open"));
+	}
+
 	[Fact]
 	public void J21_SoundsScreensAndWater()
 	{

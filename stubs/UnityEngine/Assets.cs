@@ -87,9 +87,9 @@ namespace UnityEngine
 			get { return true; }
 		}
 
+		// The stand-in keeps no local copies: each load downloads what is served again.
 		public static bool CleanCache()
 		{
-			WWW.served.Clear();
 			return true;
 		}
 	}

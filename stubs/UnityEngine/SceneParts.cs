@@ -151,7 +151,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Plays clips by name; a playing state's time runs with the game time until its length unless it loops.
+	// Plays clips by name from the time the caller set; a playing state runs with the game time until its length, or to 0 at a negative speed, then stops at time 0.
 	public class Animation : MonoBehaviour
 	{
 		public AnimationClip clip;
@@ -195,7 +195,6 @@ namespace UnityEngine
 				other.enabled = false;
 			}
 			s.enabled = true;
-			s.time = 0;
 			return true;
 		}
 
@@ -225,9 +224,10 @@ namespace UnityEngine
 				if (s.enabled)
 				{
 					s.time += Time.deltaTime * s.speed;
-					if (s.time >= s.length)
+					if (s.speed < 0 ? s.time <= 0 : s.time >= s.length)
 					{
 						s.enabled = false;
+						s.time = 0;
 					}
 				}
 			}
