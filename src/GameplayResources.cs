@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's gold and gems during a level, saved to prefs with each change.
+/// The player's gold and gems during a level, saved to prefs and shown on the level's labels with each change.
 /// </summary>
 public class GameplayResources : MonoBehaviour
 {
@@ -79,6 +79,12 @@ public class GameplayResources : MonoBehaviour
 		// A spending (negative amount) is counted where it is spent, not here.
 		addedGold = Mathf.Max(0, addedGold);
 		addedGems = Mathf.Max(0, addedGems);
+		LabelController labels = FindObjectOfType<LabelController>();
+		if (labels != null)
+		{
+			labels.updateGold(gold, addedGold);
+			labels.updateGems(gems, addedGems);
+		}
 		if (!countStats)
 		{
 			return;

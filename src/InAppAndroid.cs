@@ -1,5 +1,5 @@
 /// <summary>
-/// The Android store: consumes what the player has paid for, gives its gold and gems, counts the
+/// The Android store: consumes what the player has paid for, gives its gold and gems (and the first purchase's gift), counts the
 /// purchase and has it verified.
 /// </summary>
 public static class InAppAndroid
@@ -21,6 +21,10 @@ public static class InAppAndroid
 			PrefsKeysMain.setTotalGoldBought(PrefsKeysMain.getTotalGoldBought() + gold);
 			PrefsKeysMain.setTotalGemsBought(PrefsKeysMain.getTotalGemsBought() + gems);
 			PrefsKeysMain.setInapsBought(PrefsKeysMain.getInapsBought() + 1);
+			if (PrefsKeysMain.getInapsBought() == 1)
+			{
+				InfoFeedback.Instance.addFirstInappGift();
+			}
 			PrefsKeysMain.setInapsValue(PrefsKeysMain.getInapsValue() + cost);
 			PrefsKeysMain.setLastInappValue(cost);
 			PrefsKeysMain.setLastInappGameplayTime(PrefsKeysMain.getTotalTimePlayed());

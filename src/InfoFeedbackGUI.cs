@@ -95,9 +95,12 @@ public class InfoFeedbackGUI : MonoBehaviour
 	public void showDailyBonus(int day)
 	{
 		dailyBonusDay.text = day.ToString();
-		dailyBonusGold.text = "+" + (DailyBonusConfig.BASE_GOLD_REWARD + DailyBonusConfig.GOLD_PER_DAY * (day - 1));
+		int gold = DailyBonusConfig.BASE_GOLD_REWARD + DailyBonusConfig.GOLD_PER_DAY * (day - 1);
+		dailyBonusGold.text = "+" + gold;
 		dailyBonusGems.text = "+" + DailyBonusConfig.BASE_GEMS_REWARD;
 		dailyBonusPopup.Animate(true, false);
+		GameplayResources.Instance.addGold(gold, PrefsKeysMain.ResourcesSource.Bonus);
+		GameplayResources.Instance.addGems(DailyBonusConfig.BASE_GEMS_REWARD, false, PrefsKeysMain.ResourcesSource.Bonus);
 	}
 
 	/// <summary>

@@ -40,11 +40,11 @@ public static class SocialRewardController
 			PrefsKeysMain.setRewardedFBShares(PrefsKeysMain.getRewardedFBShares() + 1);
 			if (reward.RewardInGold)
 			{
-				PrefsKeysMain.setGold(PrefsKeysMain.getGold() + reward.RewardValue);
+				GameplayResources.Instance.addGold(reward.RewardValue, PrefsKeysMain.ResourcesSource.SocialReward);
 			}
 			else
 			{
-				PrefsKeysMain.setGems(PrefsKeysMain.getGems() + reward.RewardValue);
+				GameplayResources.Instance.addGems(reward.RewardValue, PrefsKeysMain.ResourcesSource.SocialReward);
 			}
 		}
 		return reward;

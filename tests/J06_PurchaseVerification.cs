@@ -15,6 +15,7 @@ public class J06_PurchaseVerification
 	public void J06_PaidPackIsGivenVerifiedAndTurnsAdsOff()
 	{
 		Engine.Reset();
+		MenusScene.Feedback();
 		signIn();
 		PrefsKeysMain.setAdsEnabled(true);
 		InAppAndroid.consumeInventory();
@@ -40,6 +41,7 @@ public class J06_PurchaseVerification
 	public void J06_UnverifiedPurchaseWaitsForSignInAndIsRetried()
 	{
 		Engine.Reset();
+		MenusScene.Feedback();
 		AndroidBilling.paidProducts.Add(StarterPack);
 		InAppAndroid.consumeInventory();
 

@@ -152,6 +152,21 @@ public class J17_PlayingALevel
 		Assert.Equal(Localization.Get(text), s.popups.socialPopup.textLabel.text);
 	}
 
+	// A share's reward is paid through the level's resources and counted as a social reward.
+	[Fact]
+	public void J17_ShareRewardCanBeSpentInTheLevel()
+	{
+		Engine.Reset();
+		PrefsKeysMain.setGems(5);
+		SocialRewardController.shareReward = new SocialRewardController.socialRewardData();
+		SocialRewardController.shareReward.RewardValue = 10;
+		LevelScene s = new LevelScene().started();
+		s.flow.postSuccess();
+		SocialRewardController.shareReward = null;
+		Assert.Equal(15, GameplayResources.Instance.Gems);
+		Assert.Equal(10, SimpleCrypt.GetInt("totalGemsCollectedSocialReward", 0));
+	}
+
 	// On the first launch the tutorial's tips run (doors shut, no challenge) before the game
 	// starts; a level's start cinematic runs before it too.
 	[Fact]

@@ -44,6 +44,20 @@ public class J18_HudLabels
 		Assert.True(string.IsNullOrEmpty(e.ResourcesGemsAddedLabel.text));
 	}
 
+	// Gold and gems changed through GameplayResources reach the HUD; a gain plays its "+N".
+	[Fact]
+	public void J18_ResourceChangesReachTheHud()
+	{
+		LabelController lc;
+		GUIElement e = start(out lc);
+		GameplayResources.Instance.addGold(25, PrefsKeysMain.ResourcesSource.TimeChallege);
+		GameplayResources.Instance.addGems(4, PrefsKeysMain.ResourcesSource.TimeChallege);
+		Assert.Equal("25", e.ResourcesGoldLabel.text);
+		Assert.Equal("+25", e.ResourcesGoldAddedLabel.text);
+		Assert.Equal("4", e.ResourcesGemsLabel.text);
+		Assert.Equal("+4", e.ResourcesGemsAddedLabel.text);
+	}
+
 	// A higher priority (lower number) replaces the big label shown; a lower one waits its turn.
 	[Fact]
 	public void J18_BigLabelsQueueByPriority()

@@ -71,6 +71,35 @@ public class J28_FeedbackOverlay
 		Assert.Equal(SceneManager.multiplayerGameSelect, Application.loadedLevelName);
 	}
 
+	// The daily bonus gives what its popup shows, counted as a bonus.
+	[Fact]
+	public void J28_DailyBonusIsGiven()
+	{
+		FeedbackReceiver receiver;
+		InfoFeedback fb;
+		start(out fb, out receiver);
+		fb.showDailyBonus(4);
+		Assert.Equal(1000, SimpleCrypt.GetInt("totalGoldCollectedBonus", 0));
+		Assert.Equal(DailyBonusConfig.BASE_GEMS_REWARD, GameplayResources.Instance.Gems);
+	}
+
+	// The first purchase credited brings the special offer's gift; a later one does not.
+	[Fact]
+	public void J28_FirstPurchaseBringsTheGiftOnce()
+	{
+		FeedbackReceiver receiver;
+		InfoFeedback fb;
+		InfoFeedbackGUI g = start(out fb, out receiver);
+		g.firstInappGiftGems = 5;
+		for (int i = 0; i < 2; i++)
+		{
+			AndroidBilling.paidProducts.Add("mixed_pack_2_dog");
+			InAppAndroid.consumeInventory();
+		}
+		Assert.Equal(35, PrefsKeysMain.getGems());
+		Assert.True(g.feedbackPopup.isVisible);
+	}
+
 	// The internet check waits with the loading bar, then calls the receiver's method for the
 	// connection found; offline it also tells the player.
 	[Theory]
