@@ -5,8 +5,8 @@ using LitJson;
 /// Keeps the cloud copy of the player's statistics and attributes in step with the prefs after
 /// the events that change them (something bought, a time challenge ended), while the player is
 /// signed in: the statistics go up as increments over the cloud's numbers, the attributes as they
-/// are. The answers are not read back: the attributes sent always say isHacker false
-/// (CloudAttributes does not load it), so reading them back would clear a marked player.
+/// are. The answers are not read back. The attributes sent carry the prefs' isHacker (CloudAttributes
+/// does not load it), so reading them back at sign-in keeps a marked player marked.
 /// </summary>
 public class CloudPrefsManager : MonoBehaviour
 {
@@ -46,8 +46,9 @@ public class CloudPrefsManager : MonoBehaviour
 			return;
 		}
 		BrainCloudWrapper.GetBC().PlayerStatisticsService.ReadAllPlayerStats(OnSuccess_ReadStats, OnError, null);
-		string attributes = new CloudAttributes().loadFromCurrentPrefs().ToString();
-		BrainCloudWrapper.GetBC().PlayerStateService.UpdateAttributes(attributes, false, null, OnError, null);
+		CloudAttributes attributes = new CloudAttributes();
+		attributes.isHacker = PrefsKeysMultiplayer.getIsHacker();
+		BrainCloudWrapper.GetBC().PlayerStateService.UpdateAttributes(attributes.loadFromCurrentPrefs().ToString(), false, null, OnError, null);
 	}
 
 	public void OnSuccess_ReadStats(string responseData, object cbObject)

@@ -69,4 +69,19 @@ public class J08_CloudAttributes
 		Assert.Equal(9, PrefsKeysMain.getLastVersion());
 		Assert.False(PrefsKeysMultiplayer.getIsHacker());
 	}
+
+	[Fact]
+	public void J08_EachSignInBringsTheAccountsAttributesDownAndAMarkStays()
+	{
+		Engine.Reset();
+		BrainCloudConnect c = new GameObject("Connect").AddComponent<BrainCloudConnect>();
+		BrainCloudWrapper.GetBC().PlayerStateService.UpdateAttributes("{" + AbBlock + "}", false, null, null, null);
+		c.TryAuthenticate();
+		Assert.Equal("t1", PrefsKeysBackend.getAbtestID());
+
+		HackerDetector.setPlayerIsHacker();
+		CloudPrefsManager.Instance.stuffBought();
+		c.TryAuthenticate();
+		Assert.True(PrefsKeysMultiplayer.getIsHacker());
+	}
 }

@@ -74,4 +74,22 @@ public class J09_CloudStatistics
 		CloudStatistics.saveStatsFromCloudToPrefs(JsonMapper.ToObject("{\"totalGoldCollectedLottery\":5}"));
 		Assert.False(SimpleCrypt.HasKey("totalGoldCollectedLottery"));
 	}
+
+	[Fact]
+	public void J09_MergedAccountsNumbersComeDownBeforeAnyGoUp()
+	{
+		Engine.Reset();
+		BrainCloud.BrainCloudClient.Account account = new BrainCloud.BrainCloudClient.Account();
+		account.email = "cat@example.com";
+		account.password = "secret1";
+		account.statistics["launchCnt"] = 50;
+		account.statistics["totalGoldBought"] = 8000;
+		BrainCloud.BrainCloudClient.accounts.Add(account);
+		new GameObject("Connect").AddComponent<BrainCloudConnect>().TryMergeAccount("cat@example.com", "secret1");
+		Assert.Equal(50, PrefsKeysMain.getLaunchCnt());
+
+		PrefsKeysMain.setTotalGoldBought(PrefsKeysMain.getTotalGoldBought() + 75000);
+		CloudPrefsManager.Instance.stuffBought();
+		Assert.Equal(83000, account.statistics["totalGoldBought"]);
+	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BrainCloud;
 using UnityEngine;
 using Xunit;
 
@@ -127,6 +128,31 @@ public class J13_Matchmaking
 			MultiplayerConfigData.TimeCalculatingAvgPing = avg;
 			MultiplayerConfigData.MinPingAvgFactor = factor;
 			MultiplayerConfigData.MinTimeToKick = kick;
+		}
+	}
+
+	[Fact]
+	public void J13_GlobalPropertiesReadAtSignInSetTheSettings()
+	{
+		Engine.Reset();
+		int sendRate = MultiplayerConfigData.SendRate;
+		BrainCloudClient.globalProperties["RoundTime"] = "200";
+		BrainCloudClient.globalProperties["tier1enabled_jp"] = "True";
+		BrainCloudClient.globalProperties["AvailableRegions"] = "asia,jp";
+		BrainCloudClient.globalProperties["SendRate"] = "fast";
+		BrainCloudClient.globalProperties["SendRate_jp"] = "30";
+		new GameObject("Connect").AddComponent<BrainCloudConnect>();
+		try
+		{
+			Assert.Equal(120f, MultiplayerConfigData.RoundTime);
+			Assert.True(MatchmakingConfigData.GetTier1Enabled("jp"));
+			Assert.Equal("asia,jp", NetworkRegionManager.GetAvailableRegions());
+			Assert.Equal(sendRate, MultiplayerConfigData.SendRate);
+		}
+		finally
+		{
+			MultiplayerConfigData.RoundTime = 90;
+			MatchmakingConfigData.SetTier1Enabled("jp", false);
 		}
 	}
 }

@@ -129,6 +129,11 @@ namespace BrainCloud
 			BrainCloudClient.Succeed(client.current, success, cbObject);
 		}
 
+		public void GetAttributes(SuccessCallback success, FailureCallback failure, object cbObject)
+		{
+			UpdateAttributes("{}", false, success, failure, cbObject);
+		}
+
 		// Sets the attributes of the JSON object (all others dropped when wipeExisting) and answers them.
 		public void UpdateAttributes(string jsonAttributes, bool wipeExisting, SuccessCallback success, FailureCallback failure, object cbObject)
 		{
