@@ -154,7 +154,7 @@ public class BrainCloudConnect : MonoBehaviour
 
         if (PlayerPrefs.HasKey("user_email"))
         {
-            BrainCloudWrapper.GetInstance().AuthenticateEmailPassword(PlayerPrefs.GetString("user_email"), PlayerPrefs.GetString("user_password"), true, OnSuccess_Authenticate_Email, OnError_Authenticate_Email);
+            BrainCloudWrapper.GetInstance().AuthenticateEmailPassword(PlayerPrefs.GetString("user_email"), SimpleCrypt.GetString("user_password_crypt", PlayerPrefs.GetString("user_password")), true, OnSuccess_Authenticate_Email, OnError_Authenticate_Email);
             BrainCloudAnalytics.reportAuthenticateEmailTry();
         }
         else
@@ -236,6 +236,7 @@ public class BrainCloudConnect : MonoBehaviour
 
         PlayerPrefs.DeleteKey("user_email");
         PlayerPrefs.DeleteKey("user_password");
+        PlayerPrefs.DeleteKey("user_password_crypt");
 
         BrainCloudWrapper.GetInstance().ResetStoredAuthenticationType();
         
@@ -302,7 +303,7 @@ public class BrainCloudConnect : MonoBehaviour
         isAnonymousAuthenticated = false;
 
         m_email = PlayerPrefs.GetString("user_email");
-        m_password = PlayerPrefs.GetString("user_password");
+        m_password = SimpleCrypt.GetString("user_password_crypt", PlayerPrefs.GetString("user_password"));
 
         PhotonNetwork.player.name = m_email;
         BrainCloudWrapper.GetBC().PlayerStateService.UpdatePlayerName(m_email, null, null, null);
@@ -332,7 +333,8 @@ public class BrainCloudConnect : MonoBehaviour
         StaticHelpers.Log (m_authStatus);
 
         PlayerPrefs.SetString("user_email", m_email);
-        PlayerPrefs.SetString("user_password", m_password);
+        SimpleCrypt.SetString("user_password_crypt", m_password);
+        PlayerPrefs.DeleteKey("user_password");
 
         BrainCloudWrapper.GetBC().PlayerStateService.UpdatePlayerName(m_email, null, null, null);
         PhotonNetwork.player.name = m_email;
@@ -354,7 +356,8 @@ public class BrainCloudConnect : MonoBehaviour
         StaticHelpers.Log("Merge succesful!");
 
         PlayerPrefs.SetString("user_email", m_email);
-        PlayerPrefs.SetString("user_password", m_password);
+        SimpleCrypt.SetString("user_password_crypt", m_password);
+        PlayerPrefs.DeleteKey("user_password");
 
         BrainCloudWrapper.GetBC().PlayerStateService.UpdatePlayerName(m_email, null, null, null);
         PhotonNetwork.player.name = m_email;
@@ -458,6 +461,10 @@ public class BrainCloudConnect : MonoBehaviour
         { //40209 -> user does not exist
             if (UserDoesNotExistEvent != null)
                 UserDoesNotExistEvent();
+        }
+        else
+        {
+            processUniversalError(reasonCode);
         }
     }
     

@@ -207,6 +207,7 @@ public class BundleDownloader : MonoBehaviour
             {
                 primaryDownloaded = true;
                 countingPrimary = false;
+                timeStartedDownloadingSecondary = Time.realtimeSinceStartup;
                 downloadSecondaryBundles();
             }
             else if (primaryDownloaded && !secondaryDownloaded && downloadedBundles.Count >= (BundleConfig.PRIMARY_BUNDLES.Count + BundleConfig.SECONDARY_BUNDLES.Count))
@@ -216,6 +217,7 @@ public class BundleDownloader : MonoBehaviour
 
             }
         }
+		www.Dispose();
 	}
 	
 	public bool primaryDownloaded = false;

@@ -41,7 +41,10 @@ public class ChangeStateAndMoveLadder : MonoBehaviour
 	
 	public void scream()
 	{
-		CharacterSounds.playCustomSound(soundNPC, aiToChange.transform.position);
+		if(aiToChange != null)
+		{
+			CharacterSounds.playCustomSound(soundNPC, aiToChange.transform.position);
+		}
 		PointController.Instance.addComboFinishedPoints(pts, finishString, labelColor, false);
 	}
 }

@@ -432,14 +432,14 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 		int size = CharacterInitialization.Count;
 		Vector3 hidePos = new Vector3(0, HIDE_POSITION_Y, 0);
 
-		if(this.currentCharacter == forcedCharacterIndex) {
+		if(CharacterInitialization[this.currentCharacter].characterNumber == forcedCharacterIndex) {
 			customizationGUI.showBuyButtonPulse(true);
 		}
 		else {
 			customizationGUI.showBuyButtonPulse(false);
 		}
 
-		if(this.currentCharacter >= forcedCharacterIndex && forcedCharacterIndex > -1 && ownedCharacter < forcedCharacterIndex && forcedCharacterIndex > -1) {
+		if(CharacterInitialization[this.currentCharacter].characterNumber >= forcedCharacterIndex && forcedCharacterIndex > -1 && CharacterInitialization[ownedCharacter].characterNumber < forcedCharacterIndex && forcedCharacterIndex > -1) {
 			customizationGUI.showBuyTip(true);
 		}
 		else {
@@ -631,7 +631,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 					CollarInitialization[i].transform.localScale = Vector3.one * MainCharacters.Instance.characters[CharacterInitialization[this.currentCharacter].characterNumber].collarScale;
 				}
 				else {
-					CollarInitialization[i].transform.parent = HatList;
+					CollarInitialization[i].transform.parent = CollarList;
 					CollarInitialization[i].transform.localPosition = hidePos;
 				}
 			}
@@ -1372,6 +1372,9 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 		if(currentGlasses > -1 && !StuffSingleton.Instance.glasses[currentGlasses].prefsParams.unlocked) {
 			return false;
 		}
+		if(currentShoes > -1 && !StuffSingleton.Instance.shoes[currentShoes].prefsParams.unlocked) {
+			return false;
+		}
 		if(!MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].prefsParams.unlocked) {
 			return false;
 		}
@@ -1384,6 +1387,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
         if (!checkIfStuffIsAvailable())
         {
             showPlayButton(false);
+            return;
         }
 
         PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Character,CharacterInitialization[currentCharacter].characterNumber);
@@ -1610,6 +1614,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Hat,ownedHat);
 		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Collar,ownedCollar);
 		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Glasses,ownedGlasses);
+		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Shoes,ownedShoes);
 
 		Application.LoadLevel(SceneManager.mainMenu);
     }

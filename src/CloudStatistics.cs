@@ -48,6 +48,9 @@ public class CloudStatistics
 	
 	private CloudStatistics cloudStatsIncrementValues;
 	
+	// Cloud stats whose values could not be read; their increments are sent as 0.
+	private List<string> unparsedKeys = new List<string>();
+	
 	public CloudStatistics()
 	{
 		cloudStatsIncrementValues = null;
@@ -60,106 +63,106 @@ public class CloudStatistics
 		bool isParsed = true;
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.launchCnt))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.launchCnt].ToString(), out launchCnt);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.launchCnt].ToString(), out launchCnt) || unparsed(CloudStatisticsKeys.launchCnt);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.rewardedFBShares))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.rewardedFBShares].ToString(), out rewardedFBShares);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.rewardedFBShares].ToString(), out rewardedFBShares) || unparsed(CloudStatisticsKeys.rewardedFBShares);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.rewardedTwitterShares))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.rewardedTwitterShares].ToString(), out rewardedTwitterShares);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.rewardedTwitterShares].ToString(), out rewardedTwitterShares) || unparsed(CloudStatisticsKeys.rewardedTwitterShares);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.successFBShares))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.successFBShares].ToString(), out successFBShares);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.successFBShares].ToString(), out successFBShares) || unparsed(CloudStatisticsKeys.successFBShares);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.successTwitterShares))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.successTwitterShares].ToString(), out successTwitterShares);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.successTwitterShares].ToString(), out successTwitterShares) || unparsed(CloudStatisticsKeys.successTwitterShares);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalApplicationActivations))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalApplicationActivations].ToString(), out totalApplicationActivations);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalApplicationActivations].ToString(), out totalApplicationActivations) || unparsed(CloudStatisticsKeys.totalApplicationActivations);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGemsBought))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsBought].ToString(), out totalGemsBought);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsBought].ToString(), out totalGemsBought) || unparsed(CloudStatisticsKeys.totalGemsBought);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGemsCollected))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsCollected].ToString(), out totalGemsCollected);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsCollected].ToString(), out totalGemsCollected) || unparsed(CloudStatisticsKeys.totalGemsCollected);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGemsSpent))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsSpent].ToString(), out totalGemsSpent);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGemsSpent].ToString(), out totalGemsSpent) || unparsed(CloudStatisticsKeys.totalGemsSpent);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGoldBought))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldBought].ToString(), out totalGoldBought);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldBought].ToString(), out totalGoldBought) || unparsed(CloudStatisticsKeys.totalGoldBought);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGoldCollected))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldCollected].ToString(), out totalGoldCollected);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldCollected].ToString(), out totalGoldCollected) || unparsed(CloudStatisticsKeys.totalGoldCollected);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalGoldSpent))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldSpent].ToString(), out totalGoldSpent);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalGoldSpent].ToString(), out totalGoldSpent) || unparsed(CloudStatisticsKeys.totalGoldSpent);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalLevelsLoaded))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalLevelsLoaded].ToString(), out totalLevelsLoaded);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalLevelsLoaded].ToString(), out totalLevelsLoaded) || unparsed(CloudStatisticsKeys.totalLevelsLoaded);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalScenesLoaded))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalScenesLoaded].ToString(), out totalScenesLoaded);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalScenesLoaded].ToString(), out totalScenesLoaded) || unparsed(CloudStatisticsKeys.totalScenesLoaded);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalTimeApplicationActive))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalTimeApplicationActive].ToString(), out totalTimeApplicationActive);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalTimeApplicationActive].ToString(), out totalTimeApplicationActive) || unparsed(CloudStatisticsKeys.totalTimeApplicationActive);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalTimePlayed))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalTimePlayed].ToString(), out totalTimePlayed);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalTimePlayed].ToString(), out totalTimePlayed) || unparsed(CloudStatisticsKeys.totalTimePlayed);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.inappBoughtCount))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.inappBoughtCount].ToString(), out inappBoughtCount);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.inappBoughtCount].ToString(), out inappBoughtCount) || unparsed(CloudStatisticsKeys.inappBoughtCount);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalInappValue))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalInappValue].ToString(), out totalInappValue);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalInappValue].ToString(), out totalInappValue) || unparsed(CloudStatisticsKeys.totalInappValue);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.lastInappValue))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastInappValue].ToString(), out lastInappValue);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastInappValue].ToString(), out lastInappValue) || unparsed(CloudStatisticsKeys.lastInappValue);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.lastInappGameplayTime))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastInappGameplayTime].ToString(), out lastInappGameplayTime);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastInappGameplayTime].ToString(), out lastInappGameplayTime) || unparsed(CloudStatisticsKeys.lastInappGameplayTime);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.inappVerifiedBoughtCount))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.inappVerifiedBoughtCount].ToString(), out inappVerifiedBoughtCount);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.inappVerifiedBoughtCount].ToString(), out inappVerifiedBoughtCount) || unparsed(CloudStatisticsKeys.inappVerifiedBoughtCount);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalinappVerifiedValue))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalinappVerifiedValue].ToString(), out totalInappVerifiedValue);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.totalinappVerifiedValue].ToString(), out totalInappVerifiedValue) || unparsed(CloudStatisticsKeys.totalinappVerifiedValue);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.lastinappVerifiedValue))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastinappVerifiedValue].ToString(), out lastInappVerifiedValue);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastinappVerifiedValue].ToString(), out lastInappVerifiedValue) || unparsed(CloudStatisticsKeys.lastinappVerifiedValue);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.lastinappVerifiedGameplayTime))
-			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastinappVerifiedGameplayTime].ToString(), out lastInappVerifiedGameplayTime);
+			isParsed = float.TryParse(statistics[CloudStatisticsKeys.lastinappVerifiedGameplayTime].ToString(), out lastInappVerifiedGameplayTime) || unparsed(CloudStatisticsKeys.lastinappVerifiedGameplayTime);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalTimeChallengesStarted))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalTimeChallengesStarted].ToString(), out totalTimeChallengesStarted);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalTimeChallengesStarted].ToString(), out totalTimeChallengesStarted) || unparsed(CloudStatisticsKeys.totalTimeChallengesStarted);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalTimeChallengesFinished))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalTimeChallengesFinished].ToString(), out totalTimeChallengesFinished);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalTimeChallengesFinished].ToString(), out totalTimeChallengesFinished) || unparsed(CloudStatisticsKeys.totalTimeChallengesFinished);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalPointsTimeChallenge))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalPointsTimeChallenge].ToString(), out totalPointsTimeChallenge);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalPointsTimeChallenge].ToString(), out totalPointsTimeChallenge) || unparsed(CloudStatisticsKeys.totalPointsTimeChallenge);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, CloudStatisticsKeys.totalPointsFreePlay))
-			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalPointsFreePlay].ToString(), out totalPointsFreePlay);
+			isParsed = int.TryParse(statistics[CloudStatisticsKeys.totalPointsFreePlay].ToString(), out totalPointsFreePlay) || unparsed(CloudStatisticsKeys.totalPointsFreePlay);
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "multiplayerGamesStarted"))
-			isParsed = int.TryParse(statistics["multiplayerGamesStarted"].ToString(), out multiplayerGamesStarted );
+			isParsed = int.TryParse(statistics["multiplayerGamesStarted"].ToString(), out multiplayerGamesStarted ) || unparsed("multiplayerGamesStarted");
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "multiplayerRoundsCompleted"))
-			isParsed = int.TryParse(statistics["multiplayerRoundsCompleted"].ToString(), out multiplayerRoundsCompleted );
+			isParsed = int.TryParse(statistics["multiplayerRoundsCompleted"].ToString(), out multiplayerRoundsCompleted ) || unparsed("multiplayerRoundsCompleted");
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "multiplayerRoundsStarted"))
-			isParsed = int.TryParse(statistics["multiplayerRoundsStarted"].ToString(), out multiplayerRoundsStarted );
+			isParsed = int.TryParse(statistics["multiplayerRoundsStarted"].ToString(), out multiplayerRoundsStarted ) || unparsed("multiplayerRoundsStarted");
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "multiplayerRoundsWon"))
-			isParsed = int.TryParse(statistics["multiplayerRoundsWon"].ToString(), out multiplayerRoundsWon );
+			isParsed = int.TryParse(statistics["multiplayerRoundsWon"].ToString(), out multiplayerRoundsWon ) || unparsed("multiplayerRoundsWon");
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "multiplayerTotalTimePlayed"))
-			isParsed = float.TryParse(statistics["multiplayerTotalTimePlayed"].ToString(), out multiplayerTotalTimePlayed );
+			isParsed = float.TryParse(statistics["multiplayerTotalTimePlayed"].ToString(), out multiplayerTotalTimePlayed ) || unparsed("multiplayerTotalTimePlayed");
 		
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(statistics, "totalPointsMultiplayer"))
-			isParsed = int.TryParse(statistics["totalPointsMultiplayer"].ToString(), out totalPointsMultiplayer );
+			isParsed = int.TryParse(statistics["totalPointsMultiplayer"].ToString(), out totalPointsMultiplayer ) || unparsed("totalPointsMultiplayer");
 		
 		
 		initEmptyDetailedStats();
@@ -171,6 +174,12 @@ public class CloudStatistics
 		}
 		detailedStats = tempDict;
 		
+	}
+	
+	private bool unparsed(string key)
+	{
+		unparsedKeys.Add(key);
+		return false;
 	}
 	
 	private void initEmptyDetailedStats()
@@ -218,7 +227,7 @@ public class CloudStatistics
 		if (BrainCloudJsonHelper.tDictionaryContainsKey(input, key))
 		{
 			int readint = 0;
-			bool isParsed = int.TryParse(input[key].ToString(), out readint );
+			bool isParsed = int.TryParse(input[key].ToString(), out readint ) || unparsed(key);
 			tempDict[key] = readint;
 		}
 		else
@@ -283,6 +292,7 @@ public class CloudStatistics
 		cloudStatsIncrementValues.totalPointsMultiplayer = totalPointsMultiplayer - currentCloudStats.totalPointsMultiplayer;
 		
 		setIncrementValuesForDetailedStats(currentCloudStats, cloudStatsIncrementValues);
+		cloudStatsIncrementValues.unparsedKeys = currentCloudStats.unparsedKeys;
 		
 		return cloudStatsIncrementValues.toJson();
 	}
@@ -612,6 +622,9 @@ public class CloudStatistics
 		foreach( KeyValuePair<string, int> entry in detailedStats ){
 			toJson[entry.Key] = entry.Value;
 			
+		}
+		foreach( string key in unparsedKeys ){
+			toJson[key] = 0;
 		}
 
 		return toJson.ToJson();

@@ -261,7 +261,7 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		else if (finishedTCData.previousStarsReceived == 3)
 		{
 			int timeChallengesFinished = PrefsKeys.getLevelKeyInt(Levels.Instance.getActiveLevel(), PrefsKeys.LevelKey.TotalTimeChallengeFinished) - PrefsKeys.getLevelKeyInt(Levels.Instance.getActiveLevel(), PrefsKeys.LevelKey.LastNewStarsAchieved);
-			AnalyticsController.reportStarsAttempt(level, 2, timeChallengesFinished, false);
+			AnalyticsController.reportStarsAttempt(level, 3, timeChallengesFinished, false);
 		}
 
 		if (finishedTCData.recordAchieved)

@@ -87,7 +87,7 @@ public class NetworkAnalyticsHelper : MonoBehaviour
     {
         // Reports at most once per level, since LevelLoaded clears the flag. It fires either at
         // load or when a player connects, as soon as the room holds more than one player.
-        if (!hasSomeoneJoinedCustom && PhotonNetwork.room.playerCount > 1)
+        if (!hasSomeoneJoinedCustom && PhotonNetwork.room != null && PhotonNetwork.room.playerCount > 1)
         {
             MultiplayerPrefsAndReporting.firstPersonJoinedRoomCreatedByMe(NetworkUtils.CurrentRegion, NetworkPlayer.MyInstance == null ? -1: NetworkPlayer.MyInstance.avgPing, GetTime(),
                                                 level,

@@ -33,12 +33,10 @@ public class NetworkPlayerList : Photon.PunBehaviour
 	//we have to create this in case the server dies, to avoid error messages
 	public override void OnDisconnectedFromPhoton ()
 	{
-		// Removes at most one entry other than the local instance, and needs the break for the
-		// same reason as above.
-		foreach(NetworkPlayer player in players){
-			if(player!= NetworkPlayer.MyInstance){
-				players.Remove(player);
-				break;
+		// Removes every entry other than the local instance, walking backwards so removal is safe.
+		for(int i = players.Count - 1; i >= 0; i--){
+			if(players[i] != NetworkPlayer.MyInstance){
+				players.RemoveAt(i);
 			}
 		}
 	}

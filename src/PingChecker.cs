@@ -75,7 +75,7 @@ public class PingChecker : MonoBehaviour
 		//get average ping
 		player.avgPing = getAvgPing ();
 		//check to see if it's higher than the limit which is a factor of the averag ping of every other player in the room
-		if (checkIfPingHigherThanLimit (player.avgPing) && PhotonNetwork.playerList.Length > 2) //if its the second player in the match just stay
+		if (checkIfPingHigherThanLimit (player.avgPing) && PhotonNetwork.playerList.Length > 2) { //if its the second player in the match just stay
 
 			//if the ping has been over the limit for x seconds
 			if (pingOverLimit) {
@@ -92,6 +92,10 @@ public class PingChecker : MonoBehaviour
 			pingOverLimit = true;
 			timePingExceededTheLimit = Time.realtimeSinceStartup;
 			}
+		} else {
+			// Back under the limit: the next streak starts anew.
+			pingOverLimit = false;
+		}
 		
 	}
 

@@ -770,6 +770,9 @@ public static class PrefsKeys {
 			case StuffKey.Used:
 				key += stuff_used;
 				break;
+			case StuffKey.Initialized:
+				key += stuff_initialized;
+				break;
 		}
 		
 		return key;
@@ -990,7 +993,7 @@ public static class PrefsKeys {
 	{
 		string key = doorDisplayed;
 		key += getLevelMainKey(levelFrom.type, levelFrom.number, levelFrom.partNumber);
-		key += getLevelMainKey(levelFrom.type, levelTo.number, levelTo.partNumber);
+		key += getLevelMainKey(levelTo.type, levelTo.number, levelTo.partNumber);
 		
 		int i = 0;
 		if(defaultValue)
@@ -1012,7 +1015,7 @@ public static class PrefsKeys {
 	{
 		string key = doorDisplayed;
 		key += getLevelMainKey(levelFrom.type, levelFrom.number, levelFrom.partNumber);
-		key += getLevelMainKey(levelFrom.type, levelTo.number, levelTo.partNumber);
+		key += getLevelMainKey(levelTo.type, levelTo.number, levelTo.partNumber);
 		
 		int i = 0;
 		if(value)

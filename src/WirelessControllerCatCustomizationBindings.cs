@@ -19,7 +19,7 @@ public class WirelessControllerCatCustomizationBindings : WirelessControllerSimp
 	{
 		if(direction.x < 0)
 			UseLeftArrow();
-		else
+		else if(direction.x > 0)
 			UseRightArrow();
 	}
 
@@ -27,7 +27,7 @@ public class WirelessControllerCatCustomizationBindings : WirelessControllerSimp
 	{
 		if(direction.x < 0)
 			UseLeftArrow();
-		else
+		else if(direction.x > 0)
 			UseRightArrow();
 	}
 	

@@ -46,7 +46,7 @@ public class J09_CloudStatistics
 	}
 
 	[Fact]
-	public void J09_UnreadableCloudNumberKeepsThePrefAndCountsAsZero()
+	public void J09_UnreadableCloudNumberKeepsThePrefAndIsNotIncremented()
 	{
 		Engine.Reset();
 		PrefsKeysMain.setTotalGoldSpent(70);
@@ -54,7 +54,7 @@ public class J09_CloudStatistics
 		cloud["totalGoldSpent"] = "lots";
 
 		JsonData inc = JsonMapper.ToObject(new CloudStatistics().getIncrementValues(cloud).ToString());
-		Assert.Equal(70, (int)inc["totalGoldSpent"]);
+		Assert.Equal(0, (int)inc["totalGoldSpent"]);
 
 		CloudStatistics.saveStatsFromCloudToPrefs(JsonMapper.ToObject("{\"totalGoldSpent\":\"lots\",\"totalGoldSpentHat\":\"x\"}"));
 		Assert.Equal(70, PrefsKeysMain.getTotalGoldSpent());

@@ -51,6 +51,10 @@ public class J10_BackendAccount
 		c.TryUpgradeAccount("dog@example.com", "secret1");
 		Assert.True(c.IsEmailAuthenticated());
 		Assert.Equal("dog@example.com", PlayerPrefs.GetString("user_email"));
+		Assert.False(PlayerPrefs.HasKey("user_password"));
+		Assert.NotEqual("secret1", PlayerPrefs.GetString("user_password_crypt"));
+		c.TryAuthenticate();
+		Assert.True(c.IsEmailAuthenticated());
 
 		c.Logout();
 		Engine.Step(0.1f);
@@ -61,11 +65,12 @@ public class J10_BackendAccount
 		c.TryAuthenticate();
 		c.TryMergeAccount("dog@example.com", "secret1");
 		Assert.True(c.IsEmailAuthenticated());
+		Assert.False(PlayerPrefs.HasKey("user_password"));
 		c.ResetPassword("dog@example.com");
 
 		Assert.Equal(new[] { "Registered", "Merged", "PasswordReset" }, raised);
 		Assert.Equal(2, Reports.Of("reportAuthenticateSuccess").Count);
-		Assert.Single(Reports.Of("reportAuthenticateEmailSuccess"));
+		Assert.Equal(2, Reports.Of("reportAuthenticateEmailSuccess").Count);
 		Assert.Single(Reports.Of("reportLogoutTry"));
 	}
 

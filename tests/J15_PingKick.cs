@@ -67,6 +67,23 @@ public class J15_PingKick
 		Assert.Single(UnityAnalytics.events, e => e.Key == "kickedForPing");
 	}
 
+	// A ping back under the limit ends the streak, so the next one waits the whole kick time again.
+	[Fact]
+	public void J15_PingBackUnderTheLimitStartsTheWaitAgain()
+	{
+		Engine.Reset();
+		ConnectionDialog dialog = buildRoom(1000, 100f, 3, null, true);
+		Engine.Run(3f, 0.5f);
+		PhotonNetwork.networkingPeer.RoundTripTime = 10;
+		Engine.Run(10f, 0.5f);
+		PhotonNetwork.networkingPeer.RoundTripTime = 1000;
+
+		Engine.Run(6f, 0.5f);
+		Assert.False(kicked(dialog));
+		Engine.Run(10f, 0.5f);
+		Assert.True(kicked(dialog));
+	}
+
 	// The limit is the others' average ping times 2.75, never below 250.
 	[Theory]
 	[InlineData(260, 10f, 3, null, true, true)]

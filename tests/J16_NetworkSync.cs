@@ -88,7 +88,7 @@ public class J16_NetworkSync
 		GameObject listObject = new GameObject("PlayerList");
 		NetworkPlayerList list = listObject.AddComponent<NetworkPlayerList>();
 		listObject.AddComponent<Receiver>();
-		for (int i = 1; i <= 3; i++)
+		for (int i = 1; i <= 4; i++)
 		{
 			GameObject go = new GameObject("Player" + i);
 			go.AddComponent<PhotonView>().ownerId = i;
@@ -96,13 +96,13 @@ public class J16_NetworkSync
 		}
 		Engine.Step(0.1f);
 
-		Assert.Equal(3, list.NumPlayers);
-		Assert.Equal(3, listObject.GetComponent<Receiver>().playersRegistered);
+		Assert.Equal(4, list.NumPlayers);
+		Assert.Equal(4, listObject.GetComponent<Receiver>().playersRegistered);
 		Assert.Same(list.GetNetworkPlayerByID(1), NetworkPlayer.MyInstance);
 
 		listObject.SendMessage("OnPhotonPlayerDisconnected", new PhotonPlayer(2, "p2"));
 		Assert.Null(list.GetNetworkPlayerByID(2));
-		Assert.Equal(2, list.NumPlayers);
+		Assert.Equal(3, list.NumPlayers);
 
 		list.OnDisconnectedFromPhoton();
 		Assert.Same(NetworkPlayer.MyInstance, Assert.Single(list.players));

@@ -75,6 +75,22 @@ public class J21_LevelProps
 		Assert.False(vase.isKinematic);
 	}
 
+	// A ladder with no NPC to calm still scores its points.
+	[Fact]
+	public void J21_LadderWithoutNpcStillScores()
+	{
+		Engine.Reset();
+		ChangeStateAndMoveLadder ladder = new GameObject("ladder").AddComponent<ChangeStateAndMoveLadder>();
+		ladder.soundLadder = sound("ladder");
+		ladder.interaction = new GameObject("interaction").AddComponent<Interaction>();
+		ladder.interaction.pointsForCompletion = 30;
+		Engine.Step(0.1f);
+
+		ladder.proceed();
+		Engine.Run(1f, 0.1f);
+		Assert.Equal(30, PointController.Instance.Points);
+	}
+
 	// The instant layer changes the body at any speed, the conditional one only above its speed
 	// (3), other layers never, and nothing before the scene is initialized.
 	[Theory]

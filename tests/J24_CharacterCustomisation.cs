@@ -85,6 +85,10 @@ public class J24_CharacterCustomisation
 		Assert.False(gui.playButton.activeSelf);
 		Assert.True(gui.price.activeSelf);
 		Assert.Equal("100", gui.priceLabel.text);
+		cc.play();
+		Engine.Step(0.02f);
+		Assert.NotEqual("House0", Application.loadedLevelName);
+		Assert.Equal(0, PrefsKeys.getSelectedStuff(PrefsKeys.StuffType.Character, 0));
 
 		cc.buyCurrentItem();
 		Assert.Equal(50, PrefsKeysMain.getGold());

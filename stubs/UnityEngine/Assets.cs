@@ -78,6 +78,11 @@ namespace UnityEngine
 			}
 			return www;
 		}
+
+		// Nothing native is held here, so there is nothing to free.
+		public void Dispose()
+		{
+		}
 	}
 
 	public static class Caching
