@@ -154,7 +154,7 @@ public class BrainCloudConnect : MonoBehaviour
 
         if (PlayerPrefs.HasKey("user_email"))
         {
-            BrainCloudWrapper.GetInstance().AuthenticateEmailPassword(PlayerPrefs.GetString("user_email"), SimpleCrypt.GetString("user_password_crypt", PlayerPrefs.GetString("user_password")), true, OnSuccess_Authenticate_Email, OnError_Authenticate_Email);
+            BrainCloudWrapper.GetInstance().AuthenticateEmailPassword(PlayerPrefs.GetString("user_email"), storedPassword(), true, OnSuccess_Authenticate_Email, OnError_Authenticate_Email);
             BrainCloudAnalytics.reportAuthenticateEmailTry();
         }
         else
@@ -262,6 +262,11 @@ public class BrainCloudConnect : MonoBehaviour
     
     // UTILITY FUNCTIONS
 
+    // The password is kept over SimpleCrypt; a plain one saved by an earlier version is still read.
+    private string storedPassword() {
+        return SimpleCrypt.GetString("user_password_crypt", PlayerPrefs.GetString("user_password"));
+    }
+
     private void AppendLog(string log, bool error = false) {
         string temp = m_authStatus;
         m_authStatus = "\n"+log+"\n"+  temp;
@@ -303,7 +308,7 @@ public class BrainCloudConnect : MonoBehaviour
         isAnonymousAuthenticated = false;
 
         m_email = PlayerPrefs.GetString("user_email");
-        m_password = SimpleCrypt.GetString("user_password_crypt", PlayerPrefs.GetString("user_password"));
+        m_password = storedPassword();
 
         PhotonNetwork.player.name = m_email;
         BrainCloudWrapper.GetBC().PlayerStateService.UpdatePlayerName(m_email, null, null, null);

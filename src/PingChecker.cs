@@ -93,7 +93,7 @@ public class PingChecker : MonoBehaviour
 			timePingExceededTheLimit = Time.realtimeSinceStartup;
 			}
 		} else {
-			// Back under the limit: the next streak starts anew.
+			// Back under the limit, or two players or fewer: the next streak starts anew.
 			pingOverLimit = false;
 		}
 		
