@@ -8,7 +8,7 @@ public class Interaction : MonoBehaviour
 {
 	public PrefsKeys.InteractionType type;
 	public int pointsForCompletion;
-	public JaltaVan.USSequencer sequence;
+	public WellFired.USSequencer sequence;
 
 	void OnTriggerEnter(Collider col)
 	{

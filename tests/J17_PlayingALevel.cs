@@ -195,7 +195,7 @@ public class J17_PlayingALevel
 	{
 		Engine.Reset();
 		LevelScene s = new LevelScene();
-		JaltaVan.USSequencer intro = LevelScene.Add<JaltaVan.USSequencer>("intro");
+		WellFired.USSequencer intro = LevelScene.Add<WellFired.USSequencer>("intro");
 		intro.Duration = 5f;
 		s.flow.interController.activeInteraction = intro.gameObject.AddComponent<Interaction>();
 		s.flow.interController.activeInteraction.sequence = intro;

@@ -1,4 +1,4 @@
-using JaltaVan;
+using WellFired;
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-using JaltaVan.Shared;
+using WellFired.Shared;
 using UnityEngine;
 using Xunit;
 

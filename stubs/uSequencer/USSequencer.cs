@@ -1,7 +1,7 @@
 // Stands in for uSequencer's USSequencer: a cutscene whose running time grows by the playback rate each frame until its duration.
 using UnityEngine;
 
-namespace JaltaVan
+namespace WellFired
 {
 	public class USSequencer : MonoBehaviour
 	{

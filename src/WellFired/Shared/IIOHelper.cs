@@ -1,4 +1,4 @@
-namespace JaltaVan.Shared
+namespace WellFired.Shared
 {
 	/// <summary>
 	/// What IOHelper implements; it declares no members.

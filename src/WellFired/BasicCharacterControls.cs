@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace JaltaVan
+namespace WellFired
 {
 	public class BasicCharacterControls : MonoBehaviour
 	{

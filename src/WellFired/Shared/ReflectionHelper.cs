@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Reflection;
 
-namespace JaltaVan.Shared
+namespace WellFired.Shared
 {
 	/// <summary>
 	/// These are thin wrappers over System.Type. The name lookups find public members only and

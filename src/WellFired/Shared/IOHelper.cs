@@ -1,4 +1,4 @@
-namespace JaltaVan.Shared
+namespace WellFired.Shared
 {
 	/// <summary>
 	/// It has no members, so IIOHelper declares nothing to implement.

@@ -1,7 +1,7 @@
 using UnityEngine;
-using JaltaVan;
+using WellFired;
 
-namespace JaltaVan
+namespace WellFired
 {
 	public class AutoPlaySequence : MonoBehaviour 
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace JaltaVan.Shared
+namespace WellFired.Shared
 {
 	/// <summary>
 	/// The type questions that ReflectionHelper answers.

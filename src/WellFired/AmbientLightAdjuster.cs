@@ -1,7 +1,7 @@
 using UnityEngine;
-using JaltaVan;
+using WellFired;
 
-namespace JaltaVan
+namespace WellFired
 {
 	/// <summary>
 	/// Runs in edit mode so the colour shows in the editor. It overwrites ambientLight every frame.
