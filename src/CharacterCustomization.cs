@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using AdvancedSettings;
 
 public delegate void SingleGenericDelegate<T>(T o);
 
