@@ -27,7 +27,7 @@ public class AnimationManager : MonoBehaviour
 	/// </summary>
 	protected float scaleSpeed = 1f;
 
-	private Animation animation_()
+	private Animation getAnimation()
 	{
 		if (anim == null)
 		{
@@ -42,15 +42,15 @@ public class AnimationManager : MonoBehaviour
 	/// </summary>
 	private bool hasClip(string animName)
 	{
-		return !string.IsNullOrEmpty(animName) && animation_() != null && animation_()[animName] != null;
+		return !string.IsNullOrEmpty(animName) && getAnimation() != null && getAnimation()[animName] != null;
 	}
 
 	private void play(string animName, float speed)
 	{
 		if (hasClip(animName))
 		{
-			animation_()[animName].speed = speed;
-			animation_().CrossFade(animName);
+			getAnimation()[animName].speed = speed;
+			getAnimation().CrossFade(animName);
 		}
 	}
 
@@ -145,14 +145,14 @@ public class AnimationManager : MonoBehaviour
 		{
 			return;
 		}
-		animation_()[climbAnimation].speed = speed;
+		getAnimation()[climbAnimation].speed = speed;
 		if (crossFade)
 		{
-			animation_().CrossFade(climbAnimation);
+			getAnimation().CrossFade(climbAnimation);
 		}
 		else
 		{
-			animation_().Play(climbAnimation);
+			getAnimation().Play(climbAnimation);
 		}
 	}
 
@@ -168,7 +168,7 @@ public class AnimationManager : MonoBehaviour
 			return defaultTime;
 		}
 		play(animName, 1f);
-		return animation_()[animName].length;
+		return getAnimation()[animName].length;
 	}
 
 	public virtual void playAttackAnimation()

@@ -38,9 +38,9 @@ public class BundleDownloader : MonoBehaviour
 			if(!instance) // Check if the instance var is set
 			{
 				// if not try to find an instance in the Scene
-				var tmp = GameObject.FindObjectOfType<BundleDownloader>();
+				var found = GameObject.FindObjectOfType<BundleDownloader>();
 				// if still not in the scene , create one
-				if(!tmp)
+				if(!found)
 				{
 					var go = new GameObject("BundleDownloader");
 					instance = go.AddComponent<BundleDownloader>();
@@ -48,8 +48,8 @@ public class BundleDownloader : MonoBehaviour
 				}
 				else
 				{
-					DontDestroyOnLoad(tmp.gameObject);
-					instance = tmp;
+					DontDestroyOnLoad(found.gameObject);
+					instance = found;
 				}
 			}
 			
@@ -178,14 +178,14 @@ public class BundleDownloader : MonoBehaviour
 		if(bundlesDownloading.Contains(name))
 			bundlesDownloading.Remove(name);
 		
-		float tempTime = (isPrimary ? Time.realtimeSinceStartup - timeStartedDownloadingPrimary : Time.realtimeSinceStartup - timeStartedDownloadingSecondary);
+		float downloadTime = (isPrimary ? Time.realtimeSinceStartup - timeStartedDownloadingPrimary : Time.realtimeSinceStartup - timeStartedDownloadingSecondary);
 		// check for errors
 		
 		 if (www.error != null)
         {
             Debug.LogError("WWW download had an error: " + www.error);
             //Analytics
-            AssetBundleAnalytics.reportBundleDownloadError(name, tempTime, www.error);
+            AssetBundleAnalytics.reportBundleDownloadError(name, downloadTime, www.error);
 
             if (isPrimary)
             {
@@ -201,7 +201,7 @@ public class BundleDownloader : MonoBehaviour
             MaterialChangerFromResources.replaceMaterialsInBundle(name);
 
             //Analytics
-            AssetBundleAnalytics.reportBundleDownloadFinished(name, tempTime);
+            AssetBundleAnalytics.reportBundleDownloadFinished(name, downloadTime);
 
             if (!primaryDownloaded && downloadedBundles.Count >= BundleConfig.PRIMARY_BUNDLES.Count)
             {

@@ -211,7 +211,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 
 		showCharacter(currentCharacter);
 
-        Invoke("buggedkurva", 1f / 10);
+        Invoke("refreshShownItems", 1f / 10);
     }
 
 	public void addMoneyForFirstForceBuy() {
@@ -235,7 +235,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 		Debug.LogWarning("CharacterCustomization, prefsToPosition(), number not found, returning 0!");
 		return 0;
 	}
-    private void buggedkurva()
+    private void refreshShownItems()
     {
         showHat(this.currentHat);
         showCollar(this.currentCollar);

@@ -579,55 +579,55 @@ public class CloudStatistics
 	
 	public LitJson.JsonData toJson()
 	{
-		LitJson.JsonData toJson = new LitJson.JsonData();
+		LitJson.JsonData json = new LitJson.JsonData();
 		
-		toJson[CloudStatisticsKeys.launchCnt] = launchCnt;
-		toJson[CloudStatisticsKeys.rewardedFBShares] = rewardedFBShares;
-		toJson[CloudStatisticsKeys.rewardedTwitterShares] = rewardedTwitterShares;
-		toJson[CloudStatisticsKeys.successFBShares] = successFBShares;
-		toJson[CloudStatisticsKeys.successTwitterShares] = successTwitterShares;
-		toJson[CloudStatisticsKeys.totalApplicationActivations] = totalApplicationActivations;
-		toJson[CloudStatisticsKeys.totalGemsBought] = totalGemsBought;
-		toJson[CloudStatisticsKeys.totalGemsCollected] = totalGemsCollected;
-		toJson[CloudStatisticsKeys.totalGemsSpent] = totalGemsSpent;
-		toJson[CloudStatisticsKeys.totalGoldBought] = totalGoldBought;
-		toJson[CloudStatisticsKeys.totalGoldCollected] = totalGoldCollected;
-		toJson[CloudStatisticsKeys.totalGoldSpent] = totalGoldSpent;
-		toJson[CloudStatisticsKeys.totalLevelsLoaded] = totalLevelsLoaded;
-		toJson[CloudStatisticsKeys.totalScenesLoaded] = totalScenesLoaded;
-		toJson[CloudStatisticsKeys.totalTimeApplicationActive] = totalTimeApplicationActive;
-		toJson[CloudStatisticsKeys.totalTimePlayed] = totalTimePlayed;
+		json[CloudStatisticsKeys.launchCnt] = launchCnt;
+		json[CloudStatisticsKeys.rewardedFBShares] = rewardedFBShares;
+		json[CloudStatisticsKeys.rewardedTwitterShares] = rewardedTwitterShares;
+		json[CloudStatisticsKeys.successFBShares] = successFBShares;
+		json[CloudStatisticsKeys.successTwitterShares] = successTwitterShares;
+		json[CloudStatisticsKeys.totalApplicationActivations] = totalApplicationActivations;
+		json[CloudStatisticsKeys.totalGemsBought] = totalGemsBought;
+		json[CloudStatisticsKeys.totalGemsCollected] = totalGemsCollected;
+		json[CloudStatisticsKeys.totalGemsSpent] = totalGemsSpent;
+		json[CloudStatisticsKeys.totalGoldBought] = totalGoldBought;
+		json[CloudStatisticsKeys.totalGoldCollected] = totalGoldCollected;
+		json[CloudStatisticsKeys.totalGoldSpent] = totalGoldSpent;
+		json[CloudStatisticsKeys.totalLevelsLoaded] = totalLevelsLoaded;
+		json[CloudStatisticsKeys.totalScenesLoaded] = totalScenesLoaded;
+		json[CloudStatisticsKeys.totalTimeApplicationActive] = totalTimeApplicationActive;
+		json[CloudStatisticsKeys.totalTimePlayed] = totalTimePlayed;
 		
-		toJson[CloudStatisticsKeys.inappBoughtCount] = inappBoughtCount;
-		toJson[CloudStatisticsKeys.totalInappValue] = totalInappValue;
-		toJson[CloudStatisticsKeys.lastInappValue] = lastInappValue;
-		toJson[CloudStatisticsKeys.lastInappGameplayTime] = lastInappGameplayTime;
-		toJson[CloudStatisticsKeys.inappVerifiedBoughtCount] = inappVerifiedBoughtCount;
-		toJson[CloudStatisticsKeys.totalinappVerifiedValue] = totalInappVerifiedValue;
-		toJson[CloudStatisticsKeys.lastinappVerifiedValue] = lastInappVerifiedValue;
-		toJson[CloudStatisticsKeys.lastinappVerifiedGameplayTime] = lastInappVerifiedGameplayTime;
+		json[CloudStatisticsKeys.inappBoughtCount] = inappBoughtCount;
+		json[CloudStatisticsKeys.totalInappValue] = totalInappValue;
+		json[CloudStatisticsKeys.lastInappValue] = lastInappValue;
+		json[CloudStatisticsKeys.lastInappGameplayTime] = lastInappGameplayTime;
+		json[CloudStatisticsKeys.inappVerifiedBoughtCount] = inappVerifiedBoughtCount;
+		json[CloudStatisticsKeys.totalinappVerifiedValue] = totalInappVerifiedValue;
+		json[CloudStatisticsKeys.lastinappVerifiedValue] = lastInappVerifiedValue;
+		json[CloudStatisticsKeys.lastinappVerifiedGameplayTime] = lastInappVerifiedGameplayTime;
 		
-		toJson[CloudStatisticsKeys.totalTimeChallengesStarted] = totalTimeChallengesStarted;
-		toJson[CloudStatisticsKeys.totalTimeChallengesFinished] = totalTimeChallengesFinished;
-		toJson[CloudStatisticsKeys.totalPointsTimeChallenge] = totalPointsTimeChallenge;
-		toJson[CloudStatisticsKeys.totalPointsFreePlay] = totalPointsFreePlay;
+		json[CloudStatisticsKeys.totalTimeChallengesStarted] = totalTimeChallengesStarted;
+		json[CloudStatisticsKeys.totalTimeChallengesFinished] = totalTimeChallengesFinished;
+		json[CloudStatisticsKeys.totalPointsTimeChallenge] = totalPointsTimeChallenge;
+		json[CloudStatisticsKeys.totalPointsFreePlay] = totalPointsFreePlay;
 		
-		toJson["multiplayerGamesStarted"] = multiplayerGamesStarted;
-		toJson["multiplayerRoundsCompleted"] = multiplayerRoundsCompleted;
-		toJson["multiplayerRoundsStarted"] = multiplayerRoundsStarted;
-		toJson["multiplayerRoundsWon"] = multiplayerRoundsWon;
-		toJson["multiplayerTotalTimePlayed"] = multiplayerTotalTimePlayed;
-		toJson["totalPointsMultiplayer"] = totalPointsMultiplayer;
+		json["multiplayerGamesStarted"] = multiplayerGamesStarted;
+		json["multiplayerRoundsCompleted"] = multiplayerRoundsCompleted;
+		json["multiplayerRoundsStarted"] = multiplayerRoundsStarted;
+		json["multiplayerRoundsWon"] = multiplayerRoundsWon;
+		json["multiplayerTotalTimePlayed"] = multiplayerTotalTimePlayed;
+		json["totalPointsMultiplayer"] = totalPointsMultiplayer;
 		
 		foreach( KeyValuePair<string, int> entry in detailedStats ){
-			toJson[entry.Key] = entry.Value;
+			json[entry.Key] = entry.Value;
 			
 		}
 		foreach( string key in unparsedKeys ){
-			toJson[key] = 0;
+			json[key] = 0;
 		}
 
-		return toJson.ToJson();
+		return json.ToJson();
 	}
 	
 }

@@ -60,12 +60,12 @@ public class GameModeController : MonoBehaviour
 			// Called every second until "Player" exists. It is cancelled only after a torch has
 			// been attached, so only one torch is added.
 			GameObject torch = Instantiate(Resources.Load("Torch")) as GameObject;
-			Transform transform = torch.transform;
-			transform.parent = player.transform;
-			transform.localPosition = new Vector3(0,torchHeight,-0.05f);
-			Quaternion rotation = transform.localRotation;
+			Transform torchTransform = torch.transform;
+			torchTransform.parent = player.transform;
+			torchTransform.localPosition = new Vector3(0,torchHeight,-0.05f);
+			Quaternion rotation = torchTransform.localRotation;
 			rotation.eulerAngles = new Vector3(0,0,0);
-			transform.localRotation = rotation;
+			torchTransform.localRotation = rotation;
 			// Cancels every pending Invoke on this component, not just this repeat.
 			CancelInvoke();
 		}

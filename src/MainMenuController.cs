@@ -131,23 +131,23 @@ public class MainMenuController : MonoBehaviour, SocialControllerInterface {
     /// 73.33, 220.
     /// </summary>
     private void sortButtons() {
-        int totalNumberOfArguments = mainButtons.Count;
-        float distanceForAllArguments = MainMenuController.BUTTON_DISTANCE_X * totalNumberOfArguments;
+        int totalNumberOfButtons = mainButtons.Count;
+        float distanceForAllButtons = MainMenuController.BUTTON_DISTANCE_X * totalNumberOfButtons;
 
         // n / 2 is integer division. For 3 buttons: (1 * -330) / 2 = -165, then 0 and 165.
-        float primaryPositionOfButtons = (((totalNumberOfArguments / 2) * -distanceForAllArguments ) / (totalNumberOfArguments - 1));
+        float primaryPositionOfButtons = (((totalNumberOfButtons / 2) * -distanceForAllButtons ) / (totalNumberOfButtons - 1));
 
         // With an even count there is no middle button, so the start shifts by half a step.
-        if(totalNumberOfArguments % 2 == 0) {
-            primaryPositionOfButtons += (distanceForAllArguments / (2 * (totalNumberOfArguments - 1)));
+        if(totalNumberOfButtons % 2 == 0) {
+            primaryPositionOfButtons += (distanceForAllButtons / (2 * (totalNumberOfButtons - 1)));
         }
 
 
 
-        for(int i = 0; i < totalNumberOfArguments; i++) {
+        for(int i = 0; i < totalNumberOfButtons; i++) {
             mainButtons[i].transform.localPosition = new Vector3(primaryPositionOfButtons, mainButtons[i].transform.localPosition.y,
                                                                                             mainButtons[i].transform.localPosition.z);
-            primaryPositionOfButtons += (distanceForAllArguments / (totalNumberOfArguments - 1));
+            primaryPositionOfButtons += (distanceForAllButtons / (totalNumberOfButtons - 1));
         }
     }
 

@@ -72,23 +72,23 @@ public class MaterialChangerFromResources : MonoBehaviour
 	
 	static bool loadStaticMaterial(MaterialChange matChanger, string bundleName)
 	{
-		Object temp = Resources.Load(getPathToMaterial(bundleName, matChanger.materialToChange));
-		if(temp == null)
+		Object asset = Resources.Load(getPathToMaterial(bundleName, matChanger.materialToChange));
+		if(asset == null)
 			return false;
 		
 		StaticHelpers.Log("loadStaticMaterial");
-		Material m = (Material)temp;
+		Material m = (Material)asset;
 
 		if(m == null)
 			return false;
 		
 		if(matChanger.baseTextureChange)
 		{
-			temp = Resources.Load(getPathToBackupTexture(bundleName, matChanger.texturePath));
-			if(temp == null)
+			asset = Resources.Load(getPathToBackupTexture(bundleName, matChanger.texturePath));
+			if(asset == null)
 				return false;
 			StaticHelpers.Log("loadStaticMaterial2");
-			Texture2D tex =  (Texture2D)temp;
+			Texture2D tex =  (Texture2D)asset;
 			if(tex == null)
 				return false;
 			
@@ -103,12 +103,12 @@ public class MaterialChangerFromResources : MonoBehaviour
 	{
 		StaticHelpers.Log("replaceMaterial : " + matChanger.materialToChange);
 		
-		Object temp = Resources.Load(getPathToMaterial(bundleName, matChanger.materialToChange)); 
-		if(temp == null)
+		Object asset = Resources.Load(getPathToMaterial(bundleName, matChanger.materialToChange)); 
+		if(asset == null)
 			return false;
 		
 		StaticHelpers.Log("replaceMaterial2");
-		Material m = (Material)temp;
+		Material m = (Material)asset;
 
 		if(m == null)
 			return false;
@@ -116,15 +116,15 @@ public class MaterialChangerFromResources : MonoBehaviour
 		if(matChanger.baseTextureChange)
 		{
 			if(BundleDownloader.Instance.getIfBundleWasDownloaded(bundleName))
-				temp = BundleDownloader.Instance.getObjectFromBundle(bundleName, matChanger.texturePath);
+				asset = BundleDownloader.Instance.getObjectFromBundle(bundleName, matChanger.texturePath);
 			else {
-                temp = Resources.Load(getPathToBackupTexture(bundleName, matChanger.texturePath));
+                asset = Resources.Load(getPathToBackupTexture(bundleName, matChanger.texturePath));
 			}
-			if(temp == null)
+			if(asset == null)
 				return false;
 
 			StaticHelpers.Log("replaceMaterial4");
-			Texture2D tex =  (Texture2D)temp;
+			Texture2D tex =  (Texture2D)asset;
 			if(tex == null)
 				return false;
 			
@@ -139,13 +139,13 @@ public class MaterialChangerFromResources : MonoBehaviour
 			
 			for(int i = 0; i < matChanger.additionalTextures.Count; i++)
 			{
-				temp = BundleDownloader.Instance.getObjectFromBundle(bundleName , matChanger.additionalTextures[i].texturePath);
-				if(temp == null)
+				asset = BundleDownloader.Instance.getObjectFromBundle(bundleName , matChanger.additionalTextures[i].texturePath);
+				if(asset == null)
 				{
 					return false;
 				}
 				
-				tex = (Texture2D)temp;
+				tex = (Texture2D)asset;
 				if(tex == null)
 				{
 					return false;

@@ -189,9 +189,9 @@ public static class PrefsKeys {
 		}
 		
 		
-		string tStr = SimpleCrypt.GetString(key + level_LastPlayedTime, "0");
+		string lastPlayed = SimpleCrypt.GetString(key + level_LastPlayedTime, "0");
 		
-		levelPrefs.lastPlayedTime = System.Convert.ToInt64(tStr);
+		levelPrefs.lastPlayedTime = System.Convert.ToInt64(lastPlayed);
 		levelPrefs.record = SimpleCrypt.GetInt(key + level_record, 0);
 		levelPrefs.stars = SimpleCrypt.GetInt(key + level_stars, 0);
 		levelPrefs.timeChallengesFinished = SimpleCrypt.GetInt(key + level_timeChallengesFinished, 0);
@@ -526,10 +526,10 @@ public static class PrefsKeys {
 		}
 	}
 	
-	public static void setCollectLevelLaunchedAfterTimeToUpgrade(bool force)
+	public static void setCollectLevelLaunchedAfterTimeToUpgrade(bool launched)
 	{
 		int val = 0;
-		if(force)
+		if(launched)
 		{
 			val = 1;
 		}
@@ -559,10 +559,10 @@ public static class PrefsKeys {
 		}
 	}
 	
-	public static void setForceBuyGoldAdded(bool force)
+	public static void setForceBuyGoldAdded(bool added)
 	{
 		int val = 0;
-		if(force)
+		if(added)
 		{
 			val = 1;
 		}
@@ -651,9 +651,8 @@ public static class PrefsKeys {
 	//-------------------------
 	private static LevelParams getLevelFromBaseKey(string baseKey)
 	{
-		string tStr = SimpleCrypt.GetString(baseKey + levelSub_type, "Map");
-		LevelType type = LevelType.None;
-		type = (LevelType)Enum.Parse(typeof(LevelType), tStr, true);
+		string typeName = SimpleCrypt.GetString(baseKey + levelSub_type, "Map");
+		LevelType type = (LevelType)Enum.Parse(typeof(LevelType), typeName, true);
 		
 		int number = SimpleCrypt.GetInt(baseKey + levelSub_number, 0);
 		int floor = SimpleCrypt.GetInt(baseKey + levelSub_floor, 0);
@@ -749,8 +748,7 @@ public static class PrefsKeys {
 		{
 			type = StuffType.Cat;
 		}
-		string key = type.ToString() + "_" + number;
-		return key;
+		return type.ToString() + "_" + number;
 	}
 	
 	private static string getStuffKey(StuffType type, int number, StuffKey keyType)

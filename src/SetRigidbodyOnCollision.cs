@@ -45,15 +45,15 @@ public class SetRigidbodyOnCollision : MonoBehaviour, ResetObjectInterface {
 
 			// The rigidbody is changed only once, until reset clears doneChanges.
 			if(!doneChanges) {
-				int i = col.gameObject.layer;
+				int layer = col.gameObject.layer;
 				// Layer bit test: layer 8 matches mask bit 256. The instant mask applies at any
 				// speed. The conditional mask needs a relative speed strictly above
 				// minVelocityToConditionalPoints.
-				if((1 << i & instantPointsMask.value) != 0) {
+				if((1 << layer & instantPointsMask.value) != 0) {
 						doneChanges = true;
 						objectRigidbodyToChange.isKinematic = isKinematicAfterCollision;
 						objectRigidbodyToChange.useGravity = useGravityAfterCollision;
-				} else if((1 << i & conditionalPointsMask.value) != 0 && veloSqr > minVeloSqr) {
+				} else if((1 << layer & conditionalPointsMask.value) != 0 && veloSqr > minVeloSqr) {
 						doneChanges = true;
 						objectRigidbodyToChange.isKinematic = isKinematicAfterCollision;
 						objectRigidbodyToChange.useGravity = useGravityAfterCollision;

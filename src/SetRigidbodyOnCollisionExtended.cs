@@ -17,13 +17,13 @@ public class SetRigidbodyOnCollisionExtended : SetRigidbodyOnCollision {
 		if(GameState.Instance.initializedScene && !doneChanges) {
 			float veloSqr = col.relativeVelocity.sqrMagnitude;
 
-			int i = col.gameObject.layer;
-			if((1 << i & instantPointsMask.value) != 0) {
+			int layer = col.gameObject.layer;
+			if((1 << layer & instantPointsMask.value) != 0) {
 				if(changeParent) {
 					transform.parent = newParent;
 				}
 				callAllObjects();
-			} else if((1 << i & conditionalPointsMask.value) != 0 && veloSqr > minVeloSqr) {
+			} else if((1 << layer & conditionalPointsMask.value) != 0 && veloSqr > minVeloSqr) {
 				if(changeParent) {
 					transform.parent = newParent;
 				}

@@ -182,43 +182,43 @@ public class TouchInputReceiver : MonoBehaviour {
 	}
 	
 	public bool IsTouchReservedArea( Vector2 touchPosition ) {
-		bool b = false ;
+		bool reserved = false ;
 		int i = 0;
 		
 		Rect r = new Rect(0, 0, 0, 0 );
 		
-		while( !b && i<easyTouch.reservedAreas.Count){
-			b = easyTouch.reservedAreas[i].Contains(touchPosition );
+		while( !reserved && i<easyTouch.reservedAreas.Count){
+			reserved = easyTouch.reservedAreas[i].Contains(touchPosition );
 			i++;
 		}
 		
 		i=0;
-		if( !b && isSwipeAroundJoystickLimited )
+		if( !reserved && isSwipeAroundJoystickLimited )
 		{	
 			r = new Rect(0, 0, horizontalLimitPixels, verticalLimitPixels);
-			b =r.Contains(touchPosition);
+			reserved =r.Contains(touchPosition);
 		}
 		
 		
-		while( !b && i < easyTouch.reservedGuiAreas.Count){
+		while( !reserved && i < easyTouch.reservedGuiAreas.Count){
 
 			r = new Rect(easyTouch.reservedGuiAreas[i].x, Screen.height - easyTouch.reservedGuiAreas[i].y -easyTouch.reservedGuiAreas[i].height, 
 			             easyTouch.reservedGuiAreas[i].width, easyTouch.reservedGuiAreas[i].height);
-			b=r.Contains(touchPosition);
+			reserved=r.Contains(touchPosition);
 				
 			i++;
 		}
 		
 		
 		i=0;
-		while( !b && i<easyTouch.reservedVirtualAreas.Count){
+		while( !reserved && i<easyTouch.reservedVirtualAreas.Count){
 			r = VirtualScreen.GetRealRect(easyTouch.reservedVirtualAreas[i])   ;
 			r = new Rect(r.x, Screen.height - r.y - r.height, r.width, r.height);
 			
-			b = r.Contains(touchPosition);
+			reserved = r.Contains(touchPosition);
 			i++;
 		}
-		return b;
+		return reserved;
 	}
 	#endregion
 }

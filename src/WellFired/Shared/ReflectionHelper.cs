@@ -29,8 +29,8 @@ namespace WellFired.Shared
 			var baseType = type.BaseType;
 			
 			if(baseType != null) {
-				foreach(var foo in GetBaseTypes(baseType)) {
-					yield return foo;
+				foreach(var ancestor in GetBaseTypes(baseType)) {
+					yield return ancestor;
 				}
 			}
 		}
