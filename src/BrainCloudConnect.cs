@@ -69,8 +69,7 @@ public class BrainCloudConnect : MonoBehaviour
             {
                 instance = FindObjectOfType<BrainCloudConnect>();
                 if (instance == null) {
-                    GameObject obj = new GameObject("BrainCloudConnect");
-                    instance = obj.AddComponent<BrainCloudConnect>();
+                    instance = new GameObject("BrainCloudConnect").AddComponent<BrainCloudConnect>();
                 }
                 DontDestroyOnLoad(instance.gameObject);
             }
@@ -268,8 +267,7 @@ public class BrainCloudConnect : MonoBehaviour
     }
 
     private void AppendLog(string log, bool error = false) {
-        string temp = m_authStatus;
-        m_authStatus = "\n"+log+"\n"+  temp;
+        m_authStatus = "\n"+log+"\n"+  m_authStatus;
         
         if(error) {
             UnityEngine.Debug.LogError(log);

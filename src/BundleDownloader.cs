@@ -117,7 +117,6 @@ public class BundleDownloader : MonoBehaviour
 	private void downloadPrimaryBundles()
 	{
         countingPrimary = true;
-        int totalCount = BundleConfig.PRIMARY_BUNDLES.Count;
         for (int i = 0; i < BundleConfig.PRIMARY_BUNDLES.Count && i < 100; i++)
         {
 			if(!bundlesDownloading.Contains(BundleConfig.PRIMARY_BUNDLES[i].name))
@@ -148,7 +147,6 @@ public class BundleDownloader : MonoBehaviour
     {
         if (downloadedBundles != null && downloadedBundles.Count > 0)
         {
-            int tempCount = downloadedBundles.Count;
             for (int i = 0; i < downloadedBundles.Count; i++)
             {
                 if (downloadedBundles[i].bundleName == bundleName)

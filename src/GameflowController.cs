@@ -168,8 +168,7 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		int mins = ((int)time) / 60;
 		time = time % 60;
 		int secs = (int)time;
-		string timeString = mins.ToString("00") + ":" + secs.ToString("00");
-		return timeString;
+		return mins.ToString("00") + ":" + secs.ToString("00");
 	}
 
 	public void TimeOver()

@@ -38,8 +38,7 @@ public class GameflowControllersBase : MonoBehaviour {
 		time = time % 60;
 		int seconds = (int)time;
 		
-		string timeFormatted = minutes.ToString("00") + ":" + seconds.ToString("00");
-		return timeFormatted;
+		return minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 
 	public void TimeOver(){

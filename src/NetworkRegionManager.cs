@@ -51,8 +51,7 @@ public static class NetworkRegionManager
 	{
 		initialize();
 
-		bool available = (PhotonNetwork.PhotonServerSettings.EnabledRegions & GetRegionFlagFromString(region)) != 0;
-		return available;
+		return (PhotonNetwork.PhotonServerSettings.EnabledRegions & GetRegionFlagFromString(region)) != 0;
 	}
 	
 	public static void SetAvailableRegions(string regions)

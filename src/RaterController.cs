@@ -91,9 +91,7 @@ public class RaterController : MonoBehaviour {
 		// Once set, neither prompt asks again.
 		PrefsKeysMain.setRaterYesWasClicked(true);
         AnalyticsController.reportRater(true, PrefsKeysMain.getRaterAskedCount(), isFromMulti);
-		string url = string.Empty;
-		url = androidRatingUrl + "com.eltatra.dogsimulator2015";
-		Application.OpenURL( url );
+		Application.OpenURL( androidRatingUrl + "com.eltatra.dogsimulator2015" );
 	}
 	
 	public static bool shouldAskForRaterInMainMenu() // asked only if they haven't been asked after they completed a multiplayer game

@@ -40,27 +40,19 @@ public static class SimpleCrypt {
 	public static void SetString(string key, string value){
 		if(debug_enabled) Debug.Log("setstring key " + key + " value " + value);
 		
-		string temp = stringToASCII(value);
-		
-		PlayerPrefs.SetString(key, temp );
+		PlayerPrefs.SetString(key, stringToASCII(value));
 	}
 	
 	public static void SetFloat(string key, float value){
-		string temp =  floatToASCII(value);
-		
-		PlayerPrefs.SetString(key, temp );
+		PlayerPrefs.SetString(key, floatToASCII(value));
 	}
 	
 	public static void SetLong(string key, long value){
-		string temp =  longToASCII(value);
-		
-		PlayerPrefs.SetString(key, temp );
+		PlayerPrefs.SetString(key, longToASCII(value));
 	}
 
 	public static void SetInt(string key, int value){
-		string temp =  intToASCII(value);
-		
-		PlayerPrefs.SetString(key, temp );
+		PlayerPrefs.SetString(key, intToASCII(value));
 	}
 	
 	
@@ -180,7 +172,7 @@ public static class SimpleCrypt {
 			}
 			else {
 				
-				int newIndex = System.Convert.ToInt32 ( UnityEngine.Random.Range(0, stringSeparators.Length -1) ); 
+				int newIndex = UnityEngine.Random.Range(0, stringSeparators.Length -1);
 				
 				
 				
@@ -190,7 +182,7 @@ public static class SimpleCrypt {
 		return output; //return the final string
 	}
 	
-	/*Reverse方法, convert a ascii string in a normal string*/
+	/*Reverse method, convert a ascii string in a normal string*/
 	private static string getStringFromASCII(string input){
 		
 		if(input == empty_string || input == string.Empty) return string.Empty;
