@@ -168,7 +168,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 			if(forcedCharacterIndex == -1) {
 				Debug.LogError("CharacterCustomization, showSelectedCharacter(), Character forced but index == -1!");
             }
-			else if(forcedCharacterIndex == 1) {
+			else if(forcedCharacterIndex == TimeToUpgradeController.FIRST_CHARACTER) {
 				AnalyticsTutorials.timeToUpgradeCustomisationOpened(1);
 				currentCharacter = prefsToPosition(forcedCharacterIndex);
 				customizationGUI.showBuyButtonPulse(true);
@@ -183,7 +183,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 					customizationGUI.showFakeShop(true);
 				}
 			}
-			else if(forcedCharacterIndex == 2) {
+			else if(forcedCharacterIndex == TimeToUpgradeController.SECOND_CHARACTER) {
 				AnalyticsTutorials.timeToUpgradeCustomisationOpened(2);
 				currentCharacter = prefsToPosition(forcedCharacterIndex);
 				customizationGUI.showBuyButtonPulse(true);
@@ -215,7 +215,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
     }
 
 	public void addMoneyForFirstForceBuy() {
-		if(forcedCharacterIndex == 1 && !PrefsKeys.getForceBuyGoldAdded(0)) {
+		if(forcedCharacterIndex == TimeToUpgradeController.FIRST_CHARACTER && !PrefsKeys.getForceBuyGoldAdded(0)) {
 			currentCharacter = prefsToPosition(forcedCharacterIndex);
 			PrefsKeysMain.addGoldPositive(MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber].gold);
 			customizationGUI.refreshForceUpdateResources();
@@ -1417,7 +1417,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 				Levels.Instance.loadLevel(Levels.Instance.getActiveLevel(), true);
 			}
 			else {
-				if(forcedCharacterIndex == 2) {
+				if(forcedCharacterIndex == TimeToUpgradeController.SECOND_CHARACTER) {
 					PrefsKeys.setCollectLevelLaunchedAfterTimeToUpgrade(true);
 					if(GameState.TutorialFromMultiplayer) {
 						showChooseGameModePopup();
@@ -1661,7 +1661,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 			Levels.Instance.loadLevel(Levels.Instance.getActiveLevel(), true);
 		}
 		else {
-			if(forcedCharacterIndex == 2) {
+			if(forcedCharacterIndex == TimeToUpgradeController.SECOND_CHARACTER) {
 				PrefsKeys.setCollectLevelLaunchedAfterTimeToUpgrade(true);
 			}
 

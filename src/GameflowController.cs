@@ -989,11 +989,11 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		TimeToUpgradeController.savePrefs();
 
 		int charToForceBuy = PrefsKeys.getCharacterForceToBuyIndex(-1);
-		if (charToForceBuy == 1)
+		if (charToForceBuy == TimeToUpgradeController.FIRST_CHARACTER)
 		{
 			AnalyticsTutorials.timeToUpgradeClicked(1);
 		}
-		else if (charToForceBuy == 2)
+		else if (charToForceBuy == TimeToUpgradeController.SECOND_CHARACTER)
 		{
 			AnalyticsTutorials.timeToUpgradeClicked(2);
 		}

@@ -330,7 +330,7 @@ public class LabelController : MonoBehaviour
 		elements.bigLabelScale.from = Vector3.one * 20.0f;
 		elements.bigLabelScale.to = Vector3.one;
 		elements.bigLabelScale.delay = 0;
-		elements.bigLabelScale.duration = 0.5f;
+		elements.bigLabelScale.duration = COUNTER_SCALE_DURATION;
 		elements.bigLabelScale.PlayForward();
 	}
 	
