@@ -556,7 +556,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 			
             for(int i = 0; i < size; i++) {
 				if(i == currentHat) {
-                    CharacterStats stats = CharacterInitialization[this.currentCharacter].GetComponent<CharacterCustomizationInitializer>().getStats();
+                    CharacterStats stats = CharacterInitialization[this.currentCharacter].getStats();
 					HatInitialization[i].transform.parent = stats.hatGrip;
 					HatInitialization[i].transform.localPosition = -StuffSingleton.Instance.hats[currentHat].CenterPoint[0].localPosition;
 					HatInitialization[i].transform.localRotation = Quaternion.identity;
@@ -623,7 +623,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
 			
 			for(int i = 0; i < size; i++) {
 				if(i == currentCollar) {
-                    CharacterStats stats = CharacterInitialization[this.currentCharacter].GetComponent<CharacterCustomizationInitializer>().getStats();
+                    CharacterStats stats = CharacterInitialization[this.currentCharacter].getStats();
 					CollarInitialization[i].transform.parent = stats.collarGrip;
 					CollarInitialization[i].transform.localPosition = -StuffSingleton.Instance.collars[currentCollar].CenterPoint[0].localPosition;
 					CollarInitialization[i].transform.localRotation = Quaternion.identity;
@@ -832,14 +832,14 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface {
     }
     private void characterRoar()
     {
-		CharacterInitialization[currentCharacter].GetComponent<CharacterCustomizationInitializer>().getInteractionAnimationManager().playFocusAnimation(1);
+		CharacterInitialization[currentCharacter].getInteractionAnimationManager().playFocusAnimation(1);
 		CancelInvoke("backToIdleAnimation");
 		Invoke("backToIdleAnimation", ROAR_AFTER);
     }
 
 	private void backToIdleAnimation()
 	{
-		CharacterInitialization[currentCharacter].GetComponent<CharacterCustomizationInitializer>().getInteractionAnimationManager().backToIdle();
+		CharacterInitialization[currentCharacter].getInteractionAnimationManager().backToIdle();
 	}
 
 
