@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The level's doors: which are enabled, the one the player stands at (activeDoors) and the data
+/// The level's doors: which are enabled, the one the player stands at (activeDoor) and the data
 /// of the level it leads to, and the popup of a locked one.
 /// </summary>
 public class DoorController : MonoBehaviour
@@ -9,7 +9,7 @@ public class DoorController : MonoBehaviour
 	public GameGUIController guiController;
 	public LevelDoor[] doors = new LevelDoor[0];
 
-	public LevelDoor activeDoors;
+	public LevelDoor activeDoor;
 	public LevelData goToLevelData;
 	public bool ButtonWasDisplayed;
 	public bool PopupWasDisplayed;
@@ -45,7 +45,7 @@ public class DoorController : MonoBehaviour
 
 	public void doorEntered(LevelDoor door)
 	{
-		activeDoors = door;
+		activeDoor = door;
 		goToLevelData = Levels.Instance.getLevelData(door.levelToOpen);
 		ButtonWasDisplayed = true;
 		guiController.showDoorInteractionButton(true);
@@ -53,11 +53,11 @@ public class DoorController : MonoBehaviour
 
 	public void doorLeft(LevelDoor door)
 	{
-		if (activeDoors != door)
+		if (activeDoor != door)
 		{
 			return;
 		}
-		activeDoors = null;
+		activeDoor = null;
 		goToLevelData = null;
 		ButtonWasDisplayed = false;
 		PopupWasDisplayed = false;

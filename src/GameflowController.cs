@@ -894,14 +894,14 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		}
 		else
 		{
-			doorController.showUnlockPopup(doorController.activeDoors.levelToOpen);
+			doorController.showUnlockPopup(doorController.activeDoor.levelToOpen);
 			guiController.showDoorInteractionButton(false);
 		}
 	}
 
 	public void openDoorLevel()
 	{
-		openLevel(doorController.activeDoors.levelToOpen);		
+		openLevel(doorController.activeDoor.levelToOpen);		
 	}
 
 	public void openLevel(LevelParams levelToOpen, bool autoTimeChallenge = false)

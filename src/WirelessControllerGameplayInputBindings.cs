@@ -12,7 +12,7 @@ public class WirelessControllerGameplayInputBindings : WirelessControllerSimpleM
 			return;
 		}
 
-		if(inputController.gameflowController.doorController.activeDoors != null)
+		if(inputController.gameflowController.doorController.activeDoor != null)
 		{
 			inputController.openDoors();	
 			return;
